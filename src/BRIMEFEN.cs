@@ -216,6 +216,12 @@ namespace MeldaRa
                 rdo_Normal.Checked = true; rdo_High.Checked = false;
             };
             LoadSchemes();
+            btn_Reset_Click(this, EventArgs.Empty);
+        }
+
+        // 重置：按所选方案和表重建字段映射面板
+        private void btn_Reset_Click(object sender, EventArgs e)
+        {
             if (string.IsNullOrWhiteSpace(cbb_Scheme.Text) || string.IsNullOrWhiteSpace(cbb_Table.Text))
             {
                 panel_Map.Controls.Clear();
