@@ -48,5 +48,94 @@ namespace MeldaRa.Tests
                 again.Close();
             }
         }
+
+        [Fact]
+        public void F11ShowsTheHiddenButtonsForTheAdminPasswordAndTheThirdWrongOneEndsTheProgram()
+        {
+            using (var form = Ui.Open())
+            {
+                string[] hidden = { "btn_ytyun", "btn_ytyuntxt", "btn_ytyunalltxt" };
+                Assert.All(hidden, b => Assert.False(Ui.Get<Button>(form, b).Visible));
+                Dialogs.Answer(() => Ui.Key(form, Keys.F11), "<ADMIN_PASSWORD>");
+                Assert.All(hidden, b => Assert.True(Ui.Get<Button>(form, b).Visible));
+
+                Assert.Contains("剩余2次", Dialogs.Answer(() => Ui.Key(form, Keys.F11), "1234", DialogResult.OK)[1]);
+                Assert.Contains("剩余1次", Dialogs.Answer(() => Ui.Key(form, Keys.F11), "4321", DialogResult.OK)[1]);
+                Assert.Contains("连续3次错误", Dialogs.Answer(() => Ui.Key(form, Keys.F11), "0000", DialogResult.OK)[1]);
+                Assert.True(form.IsDisposed || !form.Visible);
+                Application.DoEvents(); // 取走 Application.Exit 留下的退出消息，后面的测试对话框照常弹出
+                typeof(BRIMEFEN).GetField("_pwdErrCount", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).SetValue(null, 0);
+            }
+        }
+
+        [Fact]
+        public void AccountPlusMinusStepsTheNumberAndWarnsOffAnAccount()
+        {
+            using (var form = Ui.Open())
+            {
+                form.txt_Db.Text = "yta5ult_09";
+                Ui.Click(form, "btn_TaoAdd");
+                Assert.Equal("yta5ult_10", form.txt_Db.Text);
+                form.txt_Db.Text = "yta5ult_01";
+                Ui.Click(form, "btn_TaoSub");
+                Assert.Equal("yta5ult_01", form.txt_Db.Text);
+                form.txt_Db.Text = "master";
+                Assert.Contains("帐套数无法递增", Dialogs.Answer(() => Ui.Click(form, "btn_TaoAdd"), DialogResult.OK).Single());
+                Assert.Equal("master", form.txt_Db.Text);
+            }
+        }
+
+        [Fact]
+        public void PasswordToggleShowsAndHidesThePassword()
+        {
+            using (var form = Ui.Open())
+            {
+                Assert.Equal('*', form.txt_Pwd.PasswordChar);
+                Ui.Click(form, "btn_TogglePwd");
+                Assert.Equal('\0', form.txt_Pwd.PasswordChar);
+                Assert.Equal("隐藏密码", Ui.Get<Button>(form, "btn_TogglePwd").Text);
+                Ui.Click(form, "btn_TogglePwd");
+                Assert.Equal('*', form.txt_Pwd.PasswordChar);
+            }
+        }
+
+        [Fact]
+        public void LocalMachineAndDomainToIpKeepThePort()
+        {
+            using (var form = Ui.Open())
+            {
+                form.txt_Server.Text = "yun14.pos-cloud.example,1433";
+                Ui.Key(form, Keys.F12);
+                var own = System.Net.NetworkInformation.NetworkInterface.GetAllNetworkInterfaces()
+                    .SelectMany(n => n.GetIPProperties().UnicastAddresses).Select(a => a.Address.ToString() + ",1433");
+                Assert.Contains(form.txt_Server.Text, own);
+                Assert.DoesNotContain("127.", form.txt_Server.Text);
+
+                Ui.Get<TextBox>(form, "txt_Domain").Text = "localhost";
+                Ui.Click(form, "btn_DomainToIP");
+                Assert.Equal("127.0.0.1,1433", form.txt_Server.Text);
+            }
+        }
+
+        [Fact]
+        public void ImportTabMapsTheChosenTableAndBuildsItsSql()
+        {
+            using (var form = Ui.Open())
+            {
+                var table = Ui.Get<ComboBox>(form, "cbb_Table");
+                var map = Ui.Get<TableLayoutPanel>(form, "panel_Map");
+                table.SelectedItem = "会员档案";
+                Assert.Equal(new[] { "txt_vip_no", "txt_vip_name", "txt_mobile" }, map.Controls.OfType<TextBox>().Select(t => t.Name));
+                map.Controls["txt_vip_name"].Text = "left(vip_name,10)";
+                Assert.Equal("select vip_no,left(vip_name,10),mobile from yta5ult_02.dbo.t_vip_info", Ui.Call(form, "GetFinalSql", true));
+                Assert.Equal("begin transaction;\ndelete from t_vip_info;\ninsert into t_vip_info (vip_no,vip_name,mobile)\nselect vip_no,left(vip_name,10),mobile from yta5ult_02.dbo.t_vip_info;\ncommit transaction;", Ui.Call(form, "GetFinalSql", false));
+
+                Ui.Click(form, "btn_Reset");
+                Assert.Equal("vip_name", map.Controls["txt_vip_name"].Text);
+                Ui.Get<ComboBox>(form, "cbb_Scheme").SelectedIndex = 1;
+                Assert.Equal("商品档案", table.Text);
+                Assert.Equal(5, map.Controls.OfType<TextBox>().Count());
+            }
+        }
     }
 }
