@@ -1,0 +1,272 @@
+// SQL Server 替身：a stand-in for SQL Server (TDS server backed by SQLite), for trying and testing the program here.
+// The SQLite side: one NAME.db file per database, batch splitting and the few T-SQL rewrites.
+using System.Globalization;
+using System.Text;
+using System.Text.RegularExpressions;
+using Microsoft.Data.Sqlite;
+
+namespace SqlServerStub;
+
+// One statement's outcome: a result set (Names != null) and/or a row count (-1 = none).
+sealed class Result
+{
+    public string[] Names;
+    public char[] Kinds;
+    public List<object[]> Rows = [];
+    public long Count = -1;
+    public ushort CurCmd;
+}
+
+static class Databases
+{
+    static string dir;
+
+    public static void Init(string dataDir)
+    {
+        dir = Path.GetFullPath(dataDir);
+        Directory.CreateDirectory(dir);
+        if (!Exists("master")) Create("master");
+    }
+
+    // Names are case-insensitive; files are stored lower-case.
+    public static string PathOf(string name) =>
+        Regex.IsMatch(name, @"^[\w$#@\-]+$") ? Path.Combine(dir, name.ToLowerInvariant() + ".db") : null;
+
+    public static bool Exists(string name) => PathOf(name) is string p && File.Exists(p);
+
+    public static SqliteConnection Open(string name, SqliteOpenMode mode = SqliteOpenMode.ReadWrite)
+    {
+        var conn = new SqliteConnection(new SqliteConnectionStringBuilder { DataSource = PathOf(name), Mode = mode }.ToString());
+        conn.Open();
+        return conn;
+    }
+
+    public static void Create(string name)
+    {
+        if (PathOf(name) == null) throw new SqlFailure(102, $"Incorrect database name '{name}'.");
+        if (Exists(name)) throw new SqlFailure(1801, $"Database '{name}' already exists. Choose a different database name.");
+        using var conn = Open(name, SqliteOpenMode.ReadWriteCreate);
+        using var cmd = conn.CreateCommand();
+        cmd.CommandText = "PRAGMA user_version = 0";
+        cmd.ExecuteNonQuery();
+    }
+}
+
+sealed class Database(string name) : IDisposable
+{
+    readonly string current = name.ToLowerInvariant();
+    readonly SqliteConnection conn = Databases.Open(name);
+
+    public void Dispose() => conn.Dispose();
+
+    public Result Run(string statement, List<(string Name, object Value)> ps)
+    {
+        var attach = new List<string>();
+        string sql = SqlText.Rewrite(statement, current, attach);
+        var create = Regex.Match(sql, @"^create\s+database\s+(?:""([^""]+)""|(\S+))\s*$", RegexOptions.IgnoreCase);
+        if (create.Success)
+        {
+            Databases.Create(create.Groups[1].Success ? create.Groups[1].Value : create.Groups[2].Value);
+            return new Result();
+        }
+        foreach (var db in attach)
+        {
+            if (!Databases.Exists(db))
+                throw new SqlFailure(911, $"Database '{db}' does not exist. Make sure that the name is entered correctly.");
+        }
+        var attached = new List<string>();
+        try
+        {
+            foreach (var db in attach)
+            {
+                Exec($"ATTACH DATABASE $path AS \"{db}\"", ("$path", Databases.PathOf(db)));
+                attached.Add(db);
+            }
+            using var cmd = conn.CreateCommand();
+            cmd.CommandText = sql;
+            foreach (var (n, v) in ps) cmd.Parameters.AddWithValue(n, v ?? DBNull.Value);
+            using var reader = cmd.ExecuteReader();
+            string verb = Regex.Match(sql, @"^\w+").Value.ToLowerInvariant();
+            if (reader.FieldCount == 0)
+            {
+                var res = new Result { CurCmd = verb switch { "insert" => 0xC3, "delete" => 0xC4, "update" => 0xC5, _ => 0 } };
+                if (res.CurCmd != 0) res.Count = reader.RecordsAffected;
+                return res;
+            }
+            return ReadRows(reader);
+        }
+        catch (SqliteException e)
+        {
+            string msg = Regex.Match(e.Message, @"^SQLite Error \d+: '(.*)'\.?$", RegexOptions.Singleline) is { Success: true } m
+                ? m.Groups[1].Value : e.Message;
+            throw new SqlFailure(msg.Contains("syntax error") ? 102 : 50000, msg);
+        }
+        finally
+        {
+            foreach (var db in attached) Exec($"DETACH DATABASE \"{db}\"");
+        }
+    }
+
+    void Exec(string sql, params (string, object)[] ps)
+    {
+        using var cmd = conn.CreateCommand();
+        cmd.CommandText = sql;
+        foreach (var (n, v) in ps) cmd.Parameters.AddWithValue(n, v);
+        cmd.ExecuteNonQuery();
+    }
+
+    // Column kind: from the declared type, else from the values; widened so every value fits (i < f < s, b only for blobs).
+    static Result ReadRows(SqliteDataReader reader)
+    {
+        int n = reader.FieldCount;
+        var res = new Result { Names = new string[n], Kinds = new char[n], CurCmd = 0xC1 };
+        for (int c = 0; c < n; c++)
+        {
+            res.Names[c] = reader.GetName(c);
+            string decl = reader.GetDataTypeName(c).ToUpperInvariant();
+            res.Kinds[c] = decl.Contains("INT") ? 'i'
+                : Regex.IsMatch(decl, "REAL|FLOA|DOUB|DEC|NUM|MONEY") ? 'f'
+                : Regex.IsMatch(decl, "CHAR|TEXT|CLOB|DATE|TIME") ? 's'
+                : Regex.IsMatch(decl, "BINARY|IMAGE") ? 'b' : '?';   // BLOB: also what an untyped NULL reports
+        }
+        while (reader.Read())
+        {
+            var row = new object[n];
+            for (int c = 0; c < n; c++)
+            {
+                object v = reader.IsDBNull(c) ? null : reader.GetValue(c);
+                row[c] = v;
+                char k = v switch { null => res.Kinds[c], long => 'i', double => 'f', byte[] => 'b', _ => 's' };
+                char have = res.Kinds[c];
+                res.Kinds[c] = have == '?' || have == k ? k : (have is 'i' or 'f') && (k is 'i' or 'f') ? 'f' : 's';
+            }
+            res.Rows.Add(row);
+        }
+        for (int c = 0; c < n; c++)
+        {
+            if (res.Kinds[c] == '?') res.Kinds[c] = 's';
+            if (res.Kinds[c] != 's') continue;
+            foreach (var row in res.Rows)
+                if (row[c] is not (null or string))
+                    row[c] = row[c] is byte[] b ? "0x" + Convert.ToHexString(b) : Convert.ToString(row[c], CultureInfo.InvariantCulture);
+        }
+        res.Count = res.Rows.Count;
+        return res;
+    }
+}
+
+static class SqlText
+{
+    // Words that start a new statement when they begin a line (and the line does not continue the previous one).
+    static readonly HashSet<string> Starters = new(StringComparer.OrdinalIgnoreCase)
+    {
+        "select", "insert", "update", "delete", "create", "drop", "alter", "exec", "execute", "declare", "if",
+        "truncate", "with", "begin", "commit", "rollback", "use", "print", "replace", "pragma", "vacuum", "attach", "detach",
+    };
+    static readonly Regex ContinuesAfter = new(@"(\b(union|all|except|intersect|as|and|or|not|on|in)|[,(=<>+\-*/.])$", RegexOptions.IgnoreCase);
+
+    // Splits a batch at ';' and at lines that start a new statement; drops comments. String literals are kept whole.
+    public static List<string> Split(string batch)
+    {
+        var list = new List<string>();
+        var cur = new StringBuilder();
+        int depth = 0, i = 0;
+        bool lineStart = true, pending = false;   // pending: INSERT / WITH still waiting for its SELECT / VALUES
+        void Flush()
+        {
+            string s = cur.ToString().Trim();
+            if (s.Length > 0) list.Add(s);
+            cur.Clear();
+            depth = 0;
+        }
+        while (i < batch.Length)
+        {
+            if (lineStart)
+            {
+                lineStart = false;
+                var word = Regex.Match(batch[i..], @"^[ \t]*(?:/\*.*?\*/[ \t]*)*(\w*)").Groups[1].Value.ToLowerInvariant();
+                bool empty = cur.ToString().Trim().Length == 0;
+                if (!empty && word != "")
+                {
+                    bool cont = depth > 0 || ContinuesAfter.IsMatch(cur.ToString().TrimEnd());
+                    if (pending && depth == 0 && word is "select" or "values" or "insert" or "update" or "delete")
+                    {
+                        cont = true;
+                        pending = false;
+                    }
+                    if (!cont && Starters.Contains(word)) { Flush(); empty = true; }
+                }
+                if (empty && word != "")
+                {
+                    string line = Regex.Match(batch[i..], "^[^\n]*").Value;
+                    pending = word == "with" || word == "insert" && !Regex.IsMatch(line, @"\b(values|select)\b", RegexOptions.IgnoreCase);
+                }
+            }
+            char c = batch[i];
+            char next = i + 1 < batch.Length ? batch[i + 1] : '\0';
+            if (c is '\'' or '"' or '[')
+            {
+                char close = c == '[' ? ']' : c;
+                int end = i + 1;
+                while (end < batch.Length)
+                {
+                    if (batch[end] != close) end++;
+                    else if (end + 1 < batch.Length && batch[end + 1] == close) end += 2;   // doubled = escaped
+                    else break;
+                }
+                end = Math.Min(end + 1, batch.Length);
+                cur.Append(batch, i, end - i);
+                i = end;
+                continue;
+            }
+            if (c == '-' && next == '-')
+            {
+                while (i < batch.Length && batch[i] != '\n') i++;
+                continue;
+            }
+            if (c == '/' && next == '*')
+            {
+                int end = batch.IndexOf("*/", i + 2, StringComparison.Ordinal);
+                i = end < 0 ? batch.Length : end + 2;
+                cur.Append(' ');
+                continue;
+            }
+            if (c == ';') Flush();
+            else cur.Append(c);
+            if (c == '(') depth++;
+            if (c == ')') depth = Math.Max(0, depth - 1);
+            if (c == '\n') lineStart = true;
+            i++;
+        }
+        Flush();
+        return list;
+    }
+
+    // [x] -> "x", NAME.dbo.T -> "name".T (NAME collected for ATTACH), dbo.T -> T, getdate() -> local time,
+    // select top N ... -> select ... limit N. String literals are left alone.
+    public static string Rewrite(string stmt, string current, List<string> attach)
+    {
+        var sb = new StringBuilder();
+        var parts = Regex.Split(stmt, @"('(?:[^']|'')*'?)");
+        for (int p = 0; p < parts.Length; p++)
+        {
+            if (p % 2 == 1) { sb.Append(parts[p]); continue; }
+            string code = Regex.Replace(parts[p], @"\[([^\]]*)\]", "\"$1\"");
+            code = Regex.Replace(code, @"(?<![\w""$#@.])(?:""([^""]+)""|([\p{L}_][\w$#@]*))\s*\.\s*(?:""dbo""|dbo)\s*\.", m =>
+            {
+                string db = (m.Groups[1].Success ? m.Groups[1].Value : m.Groups[2].Value).ToLowerInvariant();
+                if (db == current) return "";
+                if (!attach.Contains(db)) attach.Add(db);
+                return $"\"{db}\".";
+            }, RegexOptions.IgnoreCase);
+            code = Regex.Replace(code, @"(?<![\w""$#@.])(?:""dbo""|dbo)\s*\.", "", RegexOptions.IgnoreCase);
+            code = Regex.Replace(code, @"\bgetdate\s*\(\s*\)", "datetime('now','localtime')", RegexOptions.IgnoreCase);
+            sb.Append(code);
+        }
+        string sql = sb.ToString();
+        var top = Regex.Match(sql, @"^select\s+(distinct\s+)?top\s*(?:\(\s*(\d+)\s*\)|(\d+))\s+", RegexOptions.IgnoreCase);
+        if (top.Success)
+            sql = "select " + top.Groups[1].Value + sql[top.Length..] + "\nlimit " + top.Groups[2].Value + top.Groups[3].Value;
+        return sql;
+    }
+}
