@@ -185,9 +185,9 @@ namespace MeldaRa
         }
 
         // 确认后以管理员运行命令
-        private static void Cmd(string msg, string cmd)
+        private static void Cmd(string msg, string cmd, string title = "修改确认：")
         {
-            if (msg != null && !Confirm(msg, "修改确认：")) return;
+            if (msg != null && !Confirm(msg, title)) return;
             Start("cmd.exe", "/c " + cmd + " & pause", "命令行程序cmd.exe", true);
         }
 
@@ -827,7 +827,7 @@ namespace MeldaRa
         public static void 恢复win10自带杀毒(BRIMEFEN f) => Cmd("确定恢复Win10自带杀毒(Windows Defender)吗？", "reg delete \"HKLM\\SOFTWARE\\Policies\\Microsoft\\Windows Defender\" /v DisableAntiSpyware /f & powershell -Command \"Set-MpPreference -DisableRealtimeMonitoring $false\"");
 
         // 重启SQL服务及代理服务
-        public static void 重启SQLService(BRIMEFEN f) => Cmd("确定重启SQL数据库服务吗？", "net stop sqlserveragent & net stop mssqlserver & net start mssqlserver & net start sqlserveragent");
+        public static void 重启SQLService(BRIMEFEN f) => Cmd("确定重启SQL数据库服务吗？", "net stop sqlserveragent & net stop mssqlserver & net start mssqlserver & net start sqlserveragent", "重启确认：");
 
         // 打开餐饮点菜宝对应版本页面
         public static void 餐饮点菜宝对应版本(BRIMEFEN f) => Page(f, "http://www.toolsite.example/yt/dcb_version.html");
