@@ -195,6 +195,8 @@ namespace MeldaRa
         private static void Page(BRIMEFEN f, string url)
         {
             f.txt_URL.Text = url;
+            TabPage page = (TabPage)f.btn_LoadURL.Parent;
+            ((TabControl)page.Parent).SelectedTab = page; // 按钮所在页显示后 PerformClick 才生效
             f.btn_LoadURL.PerformClick();
         }
 

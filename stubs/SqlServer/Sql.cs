@@ -38,6 +38,10 @@ static class Databases
     {
         var conn = new SqliteConnection(new SqliteConnectionStringBuilder { DataSource = PathOf(name), Mode = mode }.ToString());
         conn.Open();
+        // convert(varchar(N), value, style) as the program's queries use it: the value as it is stored
+        conn.CreateFunction("varchar", (object n) => "varchar");
+        conn.CreateFunction("convert", (object type, object value) => value);
+        conn.CreateFunction("convert", (object type, object value, object style) => value);
         return conn;
     }
 
@@ -74,14 +78,9 @@ sealed class Database(string name) : IDisposable
             if (!Databases.Exists(db))
                 throw new SqlFailure(911, $"Database '{db}' does not exist. Make sure that the name is entered correctly.");
         }
-        var attached = new List<string>();
         try
         {
-            foreach (var db in attach)
-            {
-                Exec($"ATTACH DATABASE $path AS \"{db}\"", ("$path", Databases.PathOf(db)));
-                attached.Add(db);
-            }
+            foreach (var db in attach) Attach(db);
             using var cmd = conn.CreateCommand();
             cmd.CommandText = sql;
             foreach (var (n, v) in ps) cmd.Parameters.AddWithValue(n, v ?? DBNull.Value);
@@ -101,10 +100,33 @@ sealed class Database(string name) : IDisposable
                 ? m.Groups[1].Value : e.Message;
             throw new SqlFailure(msg.Contains("syntax error") ? 102 : 50000, msg);
         }
-        finally
+    }
+
+    // Databases a batch names stay attached until it ends, so a statement inside its transaction can use them.
+    readonly HashSet<string> attached = [];
+
+    void Attach(string db)
+    {
+        if (attached.Add(db)) Exec($"ATTACH DATABASE $path AS \"{db}\"", ("$path", Databases.PathOf(db)));
+    }
+
+    public void Prepare(List<string> statements)
+    {
+        foreach (var statement in statements)
         {
-            foreach (var db in attached) Exec($"DETACH DATABASE \"{db}\"");
+            var names = new List<string>();
+            SqlText.Rewrite(statement, current, names);
+            foreach (var db in names.Where(Databases.Exists)) Attach(db);
         }
+    }
+
+    public void DetachAll()
+    {
+        attached.RemoveWhere(db =>
+        {
+            try { Exec($"DETACH DATABASE \"{db}\""); return true; }
+            catch (SqliteException) { return false; }   // still in the batch's open transaction: stays attached
+        });
     }
 
     void Exec(string sql, params (string, object)[] ps)

@@ -196,6 +196,7 @@ sealed class TdsSession(TcpClient client)
         var t = new Tokens();
         byte finalToken = doneToken == 0xFF ? (byte)0xFE : (byte)0xFD;
         var statements = SqlText.Split(sql);
+        db.Prepare(statements);
         try
         {
             for (int i = 0; i < statements.Count; i++)
@@ -210,6 +211,10 @@ sealed class TdsSession(TcpClient client)
         catch (SqlFailure f)
         {
             return Fail(t, finalToken, f);
+        }
+        finally
+        {
+            db.DetachAll();
         }
         if (finalToken == 0xFE)
         {

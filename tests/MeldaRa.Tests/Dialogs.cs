@@ -8,7 +8,7 @@ namespace MeldaRa.Tests
 {
     /// <summary>
     /// 测试辅助：按顺序应答程序弹出的模态对话框（MessageBox、InputBox、密码框），记下每个对话框的文字。
-    /// 应答为 DialogResult 时按该结果关闭；为字符串时填入对话框的文本框后按“确定”。
+    /// 应答为 DialogResult 时按该结果关闭；为字符串时填入对话框的文本框后按“确定”，没有文本框时点该名字的按钮。
     /// </summary>
     public static class Dialogs
     {
@@ -26,7 +26,13 @@ namespace MeldaRa.Tests
                 object answer = seen.Count <= answers.Length ? answers[seen.Count - 1] : DialogResult.Cancel;
                 if (answer is string text)
                 {
-                    All(dlg).OfType<TextBox>().First().Text = text;
+                    TextBox box = All(dlg).OfType<TextBox>().FirstOrDefault();
+                    if (box == null)
+                    {
+                        All(dlg).OfType<Button>().First(b => b.Text == text).PerformClick(); // 没有文本框：点这个名字的按钮
+                        return;
+                    }
+                    box.Text = text;
                     answer = DialogResult.OK;
                 }
                 dlg.DialogResult = (DialogResult)answer;
