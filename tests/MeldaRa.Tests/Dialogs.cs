@@ -8,7 +8,8 @@ namespace MeldaRa.Tests
 {
     /// <summary>
     /// 测试辅助：按顺序应答程序弹出的模态对话框（MessageBox、InputBox、密码框），记下每个对话框的文字。
-    /// 应答为 DialogResult 时按该结果关闭；为字符串时填入对话框的文本框后按“确定”，没有文本框时点该名字的按钮。
+    /// 应答为 DialogResult 时按该结果关闭；为字符串时填入对话框的文本框后按“确定”，没有文本框时点该名字的按钮；
+    /// 为 Func&lt;string, object&gt; 时由对话框的文字决定应答。
     /// </summary>
     public static class Dialogs
     {
@@ -24,6 +25,7 @@ namespace MeldaRa.Tests
                 handled.Add(dlg);
                 seen.Add(Texts(dlg));
                 object answer = seen.Count <= answers.Length ? answers[seen.Count - 1] : DialogResult.Cancel;
+                if (answer is Func<string, object> pick) answer = pick(seen.Last()); // 按对话框的文字决定应答
                 if (answer is string text)
                 {
                     TextBox box = All(dlg).OfType<TextBox>().FirstOrDefault();

@@ -1,0 +1,76 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace MeldaRa.Tests
+{
+    // 查询、删除、修改、工具四页按钮，对 SQL Server 替身运行
+    [Collection("SQL Server 替身")]
+    public class MenuFunctionsTests
+    {
+        private readonly SqlStandIn _sql;
+        public MenuFunctionsTests(SqlStandIn sql) { _sql = sql; }
+
+        private static IEnumerable<Button> PageButtons(BRIMEFEN form) =>
+            Ui.Get<TabControl>(form, "tab_box").TabPages.Cast<TabPage>().SelectMany(p => p.Controls[0].Controls.Cast<Button>());
+
+        // 输入框按提示给值，其余对话框答“是”（answer 为“否”时确认框答“否”）
+        private static Func<string, object> Reply(DialogResult answer) => text =>
+            !text.Contains("|确定|取消") ? (object)answer
+            : text.Contains("日期") ? "2021-01-01"
+            : text.Contains("端口") ? "8888"
+            : text.Contains("ult") ? "pro"
+            : text.Contains("天") || text.Contains("MB") ? "30"
+            : text.Contains("库名") ? "yta5ult_01"
+            : "t_item_info";
+
+        private List<string> Run(BRIMEFEN form, Button button, DialogResult answer, out List<string> said)
+        {
+            _sql.Connect(form, button.Text.Contains("I7") ? "yti7cypro_01" : button.Text.Contains("A6") ? "yta6fzult_01" : "yta5ult_02");
+            form.txt_URL.Text = "";
+            List<string> dialogs = null;
+            var sent = _sql.Since(() => dialogs = Dialogs.Answer(() => Ui.Call(button, "OnClick", EventArgs.Empty), Enumerable.Repeat<object>(Reply(answer), 8).ToArray()));
+            said = dialogs;
+            return sent;
+        }
+
+        [Fact]
+        public void EveryButtonSendsItsOwnStatementsOrStartsItsProgramOrPage()
+        {
+            using (var form = Ui.Open())
+            {
+                var signatures = new Dictionary<string, string>();
+                int programs = 0; // Windows 程序：此处启动不了，只看它试过
+                foreach (Button button in PageButtons(form).ToList())
+                {
+                    var sent = Run(form, button, DialogResult.Yes, out var said);
+                    bool started = said.Any(s => s.Contains("未找到")) || form.txt_URL.Text.StartsWith("http://www.toolsite.example/") && Ui.Get<TabControl>(form, "tab_item").SelectedIndex == 3;
+                    Assert.True(sent.Count > 0 && sent.All(s => s.Trim().Length > 0) || started, button.Text + " 没有发出语句，也没有启动程序或网页：" + string.Join(" / ", said));
+                    if (sent.Count > 0 || form.txt_URL.Text != "") signatures.Add(button.Text, string.Join("\n", sent) + form.txt_URL.Text);
+                    else programs++;
+                }
+                Assert.Equal(132, signatures.Count + programs);
+                Assert.Empty(signatures.GroupBy(kv => kv.Value).Where(g => g.Count() > 1).Select(g => string.Join("、", g.Select(kv => kv.Key))));
+            }
+        }
+
+        [Fact]
+        public void DestructiveButtonsAskFirstAndSendNothingOnNo()
+        {
+            using (var form = Ui.Open())
+            {
+                var tabBox = Ui.Get<TabControl>(form, "tab_box");
+                foreach (TabPage page in tabBox.TabPages.Cast<TabPage>().Where(p => p.Text == "删除" || p.Text == "修改"))
+                {
+                    foreach (Button button in page.Controls[0].Controls.Cast<Button>().ToList())
+                    {
+                        var sent = Run(form, button, DialogResult.No, out var said);
+                        Assert.True(sent.Count == 0, button.Text + " 答“否”仍发出了：" + string.Join(" / ", sent));
+                    }
+                }
+            }
+        }
+    }
+}
