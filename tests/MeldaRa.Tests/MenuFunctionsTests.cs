@@ -72,5 +72,63 @@ namespace MeldaRa.Tests
                 }
             }
         }
+
+        // 按名称点功能按钮，依次应答对话框，返回发出的批次
+        private List<string> Click(BRIMEFEN form, string db, string name, out List<string> said, params object[] answers)
+        {
+            _sql.Connect(form, db);
+            List<string> dialogs = null;
+            var sent = _sql.Since(() => dialogs = Dialogs.Answer(() => Ui.Call(PageButtons(form).First(b => b.Text == name), "OnClick", EventArgs.Empty), answers));
+            said = dialogs;
+            return sent;
+        }
+
+        [Fact]
+        public void AccountQueriesGoOverEveryAccountAndReportInOneMessage()
+        {
+            using (var form = Ui.Open())
+            {
+                _sql.Execute(form, "ytt6sypro_01", "create table t_sys_log (oper_date datetime, module_name varchar(20))\r\ninsert into t_sys_log values ('2020-01-01 08:00:00', '登录系统')");
+                var sent = Click(form, "yta5ult_02", "查询50账套登录", out var said, DialogResult.OK);
+                Assert.Equal(62, sent.Count);
+                Assert.Contains("T6商业01：2020-01-01，" + (DateTime.Today - new DateTime(2020, 1, 1)).Days + "天前", said.Single());
+                Assert.DoesNotContain("T6商业02", said.Single());
+                Assert.EndsWith(" 秒", form.txt_ExecuteTime.Text);
+            }
+        }
+
+        [Fact]
+        public void AWrongValueStopsTheJobBeforeAnythingIsSent()
+        {
+            using (var form = Ui.Open())
+            {
+                Assert.Empty(Click(form, "yta5ult_02", "删除前台收银日志", out var said, "2021-1-1", DialogResult.OK));
+                Assert.Contains("您输入日期错误", said[1]);
+                Assert.Empty(Click(form, "yta5ult_02", "自定义加密狗端口", out said, "70000", DialogResult.OK));
+                Assert.Contains("您输入端口错误", said[1]);
+                Assert.Empty(Click(form, "yta5ult_02", "逐日日结", out said, "2021-02-01", "2021-01-01", DialogResult.OK));
+                Assert.Contains("您输入结束日期错误", said[2]);
+            }
+        }
+
+        [Fact]
+        public void ProductJobsSendEachProductItsOwnStatementsOrSayWhichTheySupport()
+        {
+            using (var form = Ui.Open())
+            {
+                string a5 = Click(form, "yta5ult_02", "重整库存", out _, DialogResult.Yes, DialogResult.OK).Single();
+                string a6 = Click(form, "yta6fzult_01", "重整库存", out _, DialogResult.Yes, DialogResult.OK).Single();
+                string t6 = Click(form, "ytt6sypro_01", "重整库存", out _, DialogResult.Yes, DialogResult.OK).Single();
+                Assert.Contains("t_jxc_daysum", a5);
+                Assert.DoesNotContain("t_branch_stock_child", a5);
+                Assert.Contains("t_branch_stock_child", a6);
+                Assert.Contains("t_jxc_flow", t6);
+
+                Assert.Empty(Click(form, "yti7cypro_01", "重整库存", out var said, DialogResult.OK));
+                Assert.Contains("仅支持A5、A6、A8、T6产品", said.Single());
+                Assert.Empty(Click(form, "yta5ult_02", "I7删除厨打日志", out said, DialogResult.OK));
+                Assert.Contains("仅支持I7产品", said.Single());
+            }
+        }
     }
 }
