@@ -26,15 +26,21 @@ namespace MeldaRa.Tests
             : text.Contains("库名") ? "yta5ult_01"
             : "t_item_info";
 
-        private List<string> Run(BRIMEFEN form, Button button, DialogResult answer, out List<string> said)
+        // 在 db 上点功能按钮，依次应答对话框，返回发出的批次
+        private List<string> Press(BRIMEFEN form, string db, Button button, out List<string> said, params object[] answers)
         {
-            _sql.Connect(form, button.Text.Contains("I7") ? "yti7cypro_01" : button.Text.Contains("A6") ? "yta6fzult_01" : "yta5ult_02");
+            _sql.Connect(form, db);
             form.txt_URL.Text = "";
             List<string> dialogs = null;
-            var sent = _sql.Since(() => dialogs = Dialogs.Answer(() => Ui.Call(button, "OnClick", EventArgs.Empty), Enumerable.Repeat<object>(Reply(answer), 8).ToArray()));
+            var sent = _sql.Since(() => dialogs = Dialogs.Answer(() => Ui.Call(button, "OnClick", EventArgs.Empty), answers));
             said = dialogs;
             return sent;
         }
+
+        // 按按钮名称选产品对应的帐套，按提示应答
+        private List<string> Run(BRIMEFEN form, Button button, DialogResult answer, out List<string> said) =>
+            Press(form, button.Text.Contains("I7") ? "yti7cypro_01" : button.Text.Contains("A6") ? "yta6fzult_01" : "yta5ult_02",
+                button, out said, Enumerable.Repeat<object>(Reply(answer), 8).ToArray());
 
         [Fact]
         public void EveryButtonSendsItsOwnStatementsOrStartsItsProgramOrPage()
@@ -73,15 +79,9 @@ namespace MeldaRa.Tests
             }
         }
 
-        // 按名称点功能按钮，依次应答对话框，返回发出的批次
-        private List<string> Click(BRIMEFEN form, string db, string name, out List<string> said, params object[] answers)
-        {
-            _sql.Connect(form, db);
-            List<string> dialogs = null;
-            var sent = _sql.Since(() => dialogs = Dialogs.Answer(() => Ui.Call(PageButtons(form).First(b => b.Text == name), "OnClick", EventArgs.Empty), answers));
-            said = dialogs;
-            return sent;
-        }
+        // 按名称点功能按钮
+        private List<string> Click(BRIMEFEN form, string db, string name, out List<string> said, params object[] answers) =>
+            Press(form, db, PageButtons(form).First(b => b.Text == name), out said, answers);
 
         [Fact]
         public void AccountQueriesGoOverEveryAccountAndReportInOneMessage()
