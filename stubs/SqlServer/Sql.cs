@@ -20,6 +20,8 @@ sealed class Result
 static class Databases
 {
     static string dir;
+    // dbid: master is 1, every other database gets a number of its own (from 5, after SQL Server's system databases) while the server runs
+    static readonly Dictionary<string, int> ids = new() { ["master"] = 1 };
 
     public static void Init(string dataDir)
     {
@@ -34,16 +36,50 @@ static class Databases
 
     public static bool Exists(string name) => PathOf(name) is string p && File.Exists(p);
 
+    public static string[] Names() => Directory.GetFiles(dir, "*.db").Select(Path.GetFileNameWithoutExtension).Order().ToArray();
+
+    public static int IdOf(string name)
+    {
+        lock (ids) return ids.TryGetValue(name, out int id) ? id : ids[name] = ids.Count + 4;
+    }
+
+    // sys.master_files rows: the data file and its log (SQLite's WAL or rollback journal), size in 8 KB pages rounded up
+    public static IEnumerable<object[]> Files(string name)
+    {
+        string data = PathOf(name), log = File.Exists(data + "-wal") ? data + "-wal" : data + "-journal";
+        long Pages(string file) => File.Exists(file) ? (new FileInfo(file).Length + 8191) / 8192 : 0;
+        yield return [IdOf(name), name, data, 0, Pages(data)];
+        yield return [IdOf(name), name + "_log", log, 1, Pages(log)];
+    }
+
     public static SqliteConnection Open(string name, SqliteOpenMode mode = SqliteOpenMode.ReadWrite)
     {
-        var conn = new SqliteConnection(new SqliteConnectionStringBuilder { DataSource = PathOf(name), Mode = mode }.ToString());
+        // no pooling: a detached database's file is left by every connection that closes
+        var conn = new SqliteConnection(new SqliteConnectionStringBuilder { DataSource = PathOf(name), Mode = mode, Pooling = false }.ToString());
         conn.Open();
-        // convert(varchar(N), value, style) as the program's queries use it: the value as it is stored
+        // convert(varchar(N), value, style) as the program's queries use it: the value as it is stored;
+        // convert(decimal(p, s), value): the value rounded to s places, written with s places
         conn.CreateFunction("varchar", (object n) => "varchar");
-        conn.CreateFunction("convert", (object type, object value) => value);
-        conn.CreateFunction("convert", (object type, object value, object style) => value);
+        conn.CreateFunction("decimal", (long p) => "decimal 0");
+        conn.CreateFunction("decimal", (long p, long s) => "decimal " + s);
+        conn.CreateFunction("convert", (object type, object value) => Cast(type, value));
+        conn.CreateFunction("convert", (object type, object value, object style) => Cast(type, value));
+        // SQL Server's left, len (trailing spaces not counted) and db_name; isnull is SQLite's ifnull (SqlText.Rewrite)
+        conn.CreateFunction("left", (object s, long n) => Text(s) is string t ? t[..(int)Math.Clamp(n, 0, t.Length)] : null);
+        conn.CreateFunction("len", (object s) => (object)Text(s)?.TrimEnd(' ').Length);
+        string db = name.ToLowerInvariant();
+        conn.CreateFunction("db_name", () => db);
+        conn.CreateFunction("db_name", (long id) => Names().FirstOrDefault(n => IdOf(n) == id));
         return conn;
     }
+
+    static string Text(object v) => v is null or DBNull ? null : Convert.ToString(v, CultureInfo.InvariantCulture);
+
+    static object Cast(object type, object value) =>
+        type is string t && t.StartsWith("decimal ") && Text(value) is string v
+            ? Math.Round(decimal.Parse(v, NumberStyles.Float, CultureInfo.InvariantCulture), int.Parse(t[8..]), MidpointRounding.AwayFromZero)
+                .ToString("F" + t[8..], CultureInfo.InvariantCulture)
+            : value;
 
     public static void Create(string name)
     {
@@ -54,12 +90,22 @@ static class Databases
         cmd.CommandText = "PRAGMA user_version = 0";
         cmd.ExecuteNonQuery();
     }
+
+    // sp_detach_db: the database leaves the server (its connections are ended); its file stays beside the others as NAME.mdf
+    public static void Detach(string name)
+    {
+        if (!Exists(name))
+            throw new SqlFailure(15010, $"The database '{name}' does not exist. Supply a valid database name. To see available databases, use sys.databases.");
+        foreach (var session in TdsSession.All.Where(s => s.Database == name.ToLowerInvariant())) session.Close();
+        File.Move(PathOf(name), Path.ChangeExtension(PathOf(name), ".mdf"), true);
+    }
 }
 
 sealed class Database(string name) : IDisposable
 {
     readonly string current = name.ToLowerInvariant();
     readonly SqliteConnection conn = Databases.Open(name);
+    public string Name => current;
 
     public void Dispose() => conn.Dispose();
 
@@ -73,6 +119,13 @@ sealed class Database(string name) : IDisposable
             Databases.Create(create.Groups[1].Success ? create.Groups[1].Value : create.Groups[2].Value);
             return new Result();
         }
+        var detach = Regex.Match(sql, @"^(?:exec(?:ute)?\s+)?sp_detach_db\s+(?:@dbname\s*=\s*)?N?'([^']*)'\s*$", RegexOptions.IgnoreCase);
+        if (detach.Success)
+        {
+            Databases.Detach(detach.Groups[1].Value);
+            return new Result();
+        }
+        foreach (Match m in Regex.Matches(sql, @"\btemp\.(sysdatabases|sysprocesses|master_files)\b")) Catalog(m.Groups[1].Value);
         foreach (var db in attach)
         {
             if (!Databases.Exists(db))
@@ -127,6 +180,23 @@ sealed class Database(string name) : IDisposable
             try { Exec($"DETACH DATABASE \"{db}\""); return true; }
             catch (SqliteException) { return false; }   // still in the batch's open transaction: stays attached
         });
+    }
+
+    // master.dbo.sysdatabases, master.dbo.sysprocesses and sys.master_files as they are now, in temp tables of this connection
+    void Catalog(string table)
+    {
+        var (columns, rows) = table switch
+        {
+            "sysdatabases" => ("dbid integer, name nvarchar(128)", Databases.Names().Select(n => new object[] { Databases.IdOf(n), n })),
+            "sysprocesses" => ("spid integer, dbid integer, cpu integer",
+                TdsSession.All.Select(s => new object[] { s.Spid, Databases.IdOf(s.Database), s.Cpu })),
+            _ => ("database_id integer, name nvarchar(128), physical_name nvarchar(260), type integer, size integer",
+                Databases.Names().SelectMany(Databases.Files)),
+        };
+        Exec($"create temp table if not exists {table} ({columns})");
+        Exec($"delete from temp.{table}");
+        foreach (var row in rows)
+            Exec($"insert into temp.{table} values ({string.Join(",", row.Select((_, i) => "$" + i))})", row.Select((v, i) => ("$" + i, v)).ToArray());
     }
 
     void Exec(string sql, params (string, object)[] ps)
@@ -274,6 +344,10 @@ static class SqlText
         {
             if (p % 2 == 1) { sb.Append(parts[p]); continue; }
             string code = Regex.Replace(parts[p], @"\[([^\]]*)\]", "\"$1\"");
+            // the catalog views the program reads: temp tables that Database.Catalog fills; @@version: this stand-in and its SQLite
+            code = Regex.Replace(code, @"(?<![\w""$#@.])(?:(?:""master""|master)\s*\.\s*(?:(?:""dbo""|dbo)\s*)?\.\s*)?(sysdatabases|sysprocesses)\b|\bsys\s*\.\s*(master_files)\b",
+                m => "temp." + (m.Groups[1].Value + m.Groups[2].Value).ToLowerInvariant(), RegexOptions.IgnoreCase);
+            code = Regex.Replace(code, @"@@version\b", "('SQL Server 替身 (stubs/SqlServer) on SQLite ' || sqlite_version())", RegexOptions.IgnoreCase);
             code = Regex.Replace(code, @"(?<![\w""$#@.])(?:""([^""]+)""|([\p{L}_][\w$#@]*))\s*\.\s*(?:""dbo""|dbo)\s*\.", m =>
             {
                 string db = (m.Groups[1].Success ? m.Groups[1].Value : m.Groups[2].Value).ToLowerInvariant();
@@ -282,6 +356,7 @@ static class SqlText
                 return $"\"{db}\".";
             }, RegexOptions.IgnoreCase);
             code = Regex.Replace(code, @"(?<![\w""$#@.])(?:""dbo""|dbo)\s*\.", "", RegexOptions.IgnoreCase);
+            code = Regex.Replace(code, @"\bisnull\s*\(", "ifnull(", RegexOptions.IgnoreCase);
             code = Regex.Replace(code, @"\bgetdate\s*\(\s*\)", "datetime('now','localtime')", RegexOptions.IgnoreCase);
             sb.Append(code);
         }

@@ -1,5 +1,7 @@
 // SQL Server 替身：a stand-in for SQL Server (TDS server backed by SQLite), for trying and testing the program here.
 // The TDS 7.4 side: PRELOGIN (no encryption), LOGIN7, SQL batch, RPC sp_executesql, ATTENTION.
+using System.Collections.Concurrent;
+using System.Diagnostics;
 using System.Globalization;
 using System.Net.Sockets;
 using System.Numerics;
@@ -17,6 +19,16 @@ sealed class TdsSession(TcpClient client)
     readonly NetworkStream net = client.GetStream();
     int packetSize = 4096;
     Database db;
+
+    // The logged-in connections, for master.dbo.sysprocesses: spid, database and the milliseconds its batches have taken
+    static readonly ConcurrentDictionary<TdsSession, byte> open = new();
+    static int lastSpid = 50;
+    public static ICollection<TdsSession> All => open.Keys;
+    public readonly int Spid = Interlocked.Increment(ref lastSpid);
+    public string Database => db.Name;
+    public long Cpu;
+
+    public void Close() => client.Close();
 
     public void Run()
     {
@@ -38,6 +50,7 @@ sealed class TdsSession(TcpClient client)
         catch (Exception e) { Console.Error.WriteLine("connection error: " + e); }
         finally
         {
+            open.TryRemove(this, out _);
             db?.Dispose();
             client.Close();
         }
@@ -126,6 +139,7 @@ sealed class TdsSession(TcpClient client)
         else
         {
             db = new Database(dbName);
+            open[this] = 0;
             EnvChange(t, 1, t.BVarChar(dbName), t.BVarChar("master"));
             EnvChange(t, 7, [5, .. Collation], [0]);
             int at = t.Begin(0xAD);
@@ -196,6 +210,7 @@ sealed class TdsSession(TcpClient client)
         var t = new Tokens();
         byte finalToken = doneToken == 0xFF ? (byte)0xFE : (byte)0xFD;
         var statements = SqlText.Split(sql);
+        var watch = Stopwatch.StartNew();
         db.Prepare(statements);
         try
         {
@@ -215,6 +230,7 @@ sealed class TdsSession(TcpClient client)
         finally
         {
             db.DetachAll();
+            Cpu += watch.ElapsedMilliseconds;
         }
         if (finalToken == 0xFE)
         {

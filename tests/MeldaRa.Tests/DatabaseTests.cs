@@ -179,5 +179,101 @@ insert into t_sys_field values ('t_item_info', 'item_name', '商品名称')");
                 Assert.Equal("10000001", Grid(form).Rows.Cast<DataRow>().Single()["item_no"]);
             }
         }
+
+        [Fact]
+        public void F2ShowsEachDatabaseWithAConnectionAndItsCpu()
+        {
+            using (var form = Ui.Open())
+            using (var other = new System.Data.SqlClient.SqlConnection($"Data Source=127.0.0.1,{_sql.Port};Initial Catalog=yta5ult_02;User ID=sa;Password="))
+            {
+                other.Open();
+                new System.Data.SqlClient.SqlCommand("with recursive c(x) as (select 1 union all select x+1 from c where x < 1000000) select count(*) from c", other).ExecuteScalar();
+                _sql.Connect(form, "yta5ult_01");
+                Ui.Key(form, Keys.F2);
+                DataRow row = Grid(form).Rows.Cast<DataRow>().Single(r => (string)r["name"] == "yta5ult_02");
+                Assert.True((long)row["cpu"] > 0 && (long)row["con"] >= 1);
+                Assert.DoesNotContain(Grid(form).Rows.Cast<DataRow>(), r => (string)r["name"] == "master");
+                Assert.Equal("yta5ult_01", form.txt_Db.Text);
+            }
+        }
+
+        [Fact]
+        public void DataAndLogFilesListEachDatabasesFileWithItsSizeInMegabytes()
+        {
+            using (var form = Ui.Open())
+            {
+                _sql.Execute(form, "yta5ult_02", "create table t_big (data blob)\r\ninsert into t_big values (zeroblob(3000000))");
+                Ui.Click(form, "btn_mdf");
+                var rows = Grid(form).Rows.Cast<DataRow>().ToList();
+                Assert.Equal(SqlStandIn.Accounts.OrderBy(a => a), rows.Select(r => (string)r["库名称"]).OrderBy(a => a));
+                DataRow big = rows.Single(r => (string)r["库名称"] == "yta5ult_02");
+                Assert.Equal(Path.Combine(_sql.Data, "yta5ult_02.db"), big["路径"]);
+                Assert.Equal((new FileInfo((string)big["路径"]).Length + 8191) / 8192 * 8 / 1024, (long)big["MB"]);
+                Assert.Equal(rows[0], big);
+
+                Ui.Click(form, "btn_ldf");
+                Assert.All(Grid(form).Rows.Cast<DataRow>(), r => Assert.Equal(0L, r["MB"]));
+                Assert.Contains(Grid(form).Rows.Cast<DataRow>(), r => (string)r["路径"] == big["路径"] + "-journal");
+            }
+        }
+
+        [Fact]
+        public void StoppedItemsAreListedShortAndEnablingKeepsThePackagesStopped()
+        {
+            using (var form = Ui.Open())
+            {
+                _sql.Execute(form, "ytt6sypro_01", @"create table t_item_info (item_bytxt3 varchar(20), item_no varchar(20), item_barcode varchar(20), item_subno varchar(20), item_name varchar(50), py_code varchar(20), item_brand varchar(10), item_class varchar(10), item_unit_no varchar(10), item_size varchar(20), item_area varchar(20), item_sup_no varchar(20), item_in_price decimal(10,2), item_sale_price decimal(10,2), item_pf_price decimal(10,2), item_vip_price decimal(10,2), create_date datetime, modify_date datetime, display_flag varchar(1))
+insert into t_item_info values ('', '00000001', '6901', '000001', '农夫山泉天然饮用水550ml', 'NFSQTRYYS', '', '01', '瓶', '550ml', '浙江', '0001', 1.2, 2, 1.85, 1.955, getdate(), getdate(), '0')
+insert into t_item_info values ('', 'PK000001', '6902', '000002', '农夫山泉整箱', 'NFSQZX', '', '01', '箱', '24瓶', '浙江', '0001', 24, 36, 30, 34, getdate(), getdate(), '0')
+insert into t_item_info values ('', '00000003', '6903', '000003', '矿泉水', 'KQS', '', '01', '瓶', '', '', '', 1, 2, 2, 2, getdate(), getdate(), '1')");
+                Ui.Click(form, "btn_BigData_11");
+                var rows = Grid(form).Rows.Cast<DataRow>().ToList();
+                Assert.Equal(new[] { "00000001", "PK000001" }, rows.Select(r => (string)r["内码"]).OrderBy(n => n));
+                DataRow water = rows.Single(r => (string)r["内码"] == "00000001");
+                Assert.Equal("农夫山泉天然饮用", water["名称"]);
+                Assert.Equal(new object[] { "1.20", "2.00", "1.85", "1.96" }, new[] { "进货价", "零售价", "批发价", "会员价" }.Select(c => water[c]));
+
+                Assert.Contains("共影响 3 行", Dialogs.Answer(() => Ui.Click(form, "btn_BigData_12"), DialogResult.Yes, DialogResult.OK)[1]);
+                Ui.Click(form, "btn_BigData_11");
+                DataRow left = Grid(form).Rows.Cast<DataRow>().Single();
+                Assert.Equal("PK000001", left["内码"]);
+                Assert.Equal("ty", left["备注"]);
+            }
+        }
+
+        [Fact]
+        public void CommonChecksPutTheirStatementInTheBoxAndTheVersionIsOneRow()
+        {
+            using (var form = Ui.Open())
+            {
+                _sql.Connect(form, "yta5ult_01");
+                void Choose(string text)
+                {
+                    Ui.Click(form, "btn_example");
+                    var item = Ui.Get<ContextMenuStrip>(form, "MenuCy").Items.Cast<ToolStripItem>().Single(i => i.Text == text);
+                    Ui.Call(item, "OnClick", EventArgs.Empty);
+                }
+                Choose("商品档案");
+                Assert.StartsWith("select top 100 item_no as 内码", form.txt_sqlstr.Text);
+                Choose("数据库版本");
+                Ui.Key(form, Keys.F10);
+                Assert.StartsWith("SQL Server 替身", (string)Grid(form).Rows.Cast<DataRow>().Single()["版本"]);
+            }
+        }
+
+        [Fact]
+        public void DetachingAllAccountsLeavesTheirFilesAsMdfAndTheyCanNoLongerBeOpened()
+        {
+            using (var own = new SqlStandIn())
+            using (var form = Ui.Open())
+            {
+                own.Connect(form, "yta5ult_01");
+                Assert.Contains("分离数据库成功", Dialogs.Answer(() => Ui.Click(form, "btn_BatchDB_01"), DialogResult.OK).Single());
+                Assert.Equal("yta5ult_01", form.txt_Db.Text);
+                Assert.Equal(SqlStandIn.Accounts.Select(a => a + ".mdf").Concat(new[] { "master.db" }).OrderBy(f => f),
+                    Directory.GetFiles(own.Data).Select(Path.GetFileName).OrderBy(f => f));
+                Assert.Contains("Cannot open database \"yta5ult_01\"", Dialogs.Answer(() => Ui.Click(form, "btn_Test"), DialogResult.OK).Single());
+            }
+        }
     }
 }

@@ -22,6 +22,7 @@ namespace MeldaRa.Tests
         private readonly Process _server;
         private readonly List<string> _batches = new List<string>();
         public int Port { get; }
+        public string Data { get; } = Path.Combine(Path.GetTempPath(), "MeldaRa.SqlStandIn." + Guid.NewGuid().ToString("N"));
 
         public SqlStandIn()
         {
@@ -33,8 +34,7 @@ namespace MeldaRa.Tests
             while (!Directory.Exists(Path.Combine(dir, "stubs"))) dir = Path.GetDirectoryName(dir);
             string dll = Directory.GetFiles(Path.Combine(dir, "stubs", "SqlServer", "bin"), "SqlServer.dll", SearchOption.AllDirectories)
                 .OrderByDescending(File.GetLastWriteTime).First();
-            string data = Path.Combine(Path.GetTempPath(), "MeldaRa.SqlStandIn." + Guid.NewGuid().ToString("N"));
-            _server = Process.Start(new ProcessStartInfo("dotnet", $"\"{dll}\" {Port} --data \"{data}\"") { UseShellExecute = false, RedirectStandardOutput = true });
+            _server = Process.Start(new ProcessStartInfo("dotnet", $"\"{dll}\" {Port} --data \"{Data}\"") { UseShellExecute = false, RedirectStandardOutput = true });
             var ready = new ManualResetEventSlim();
             _server.OutputDataReceived += (s, e) =>
             {
