@@ -232,7 +232,7 @@ namespace MeldaRa
             this.groupBox2.Controls.Add(this.groupcopyright);
             this.groupBox2.Location = new Point(5, 5);
             this.groupBox2.Name = "groupBox2";
-            this.groupBox2.Size = new Size(230, 745);
+            this.groupBox2.Size = new Size(240, 745);
             this.groupBox2.Text = "连接设置";
             this.label1.AutoSize = false;
             this.label1.TextAlign = ContentAlignment.MiddleRight;
@@ -424,7 +424,7 @@ namespace MeldaRa
             this.groupcopyright.Controls.Add(this.btn_AllSoftwareDelay);
             this.groupcopyright.Location = new Point(6, 652);
             this.groupcopyright.Name = "groupcopyright";
-            this.groupcopyright.Size = new Size(217, 60);
+            this.groupcopyright.Size = new Size(228, 60);
             this.groupcopyright.Text = "版权";
             this.btn_ContactUs.Location = new Point(6, 22);
             this.btn_ContactUs.Name = "btn_ContactUs";
@@ -453,7 +453,7 @@ namespace MeldaRa
             this.groupBox1.Controls.Add(this.btn_F8);
             this.groupBox1.Controls.Add(this.btn_F9);
             this.groupBox1.Controls.Add(this.gbx_Test);
-            this.groupBox1.Location = new Point(240, 5);
+            this.groupBox1.Location = new Point(250, 5);
             this.groupBox1.Name = "groupBox1";
             this.groupBox1.Size = new Size(1175, 200);
             this.groupBox1.Text = "SQL语句";
@@ -580,7 +580,7 @@ namespace MeldaRa
             this.tab_item.DrawMode = TabDrawMode.OwnerDrawFixed;
             this.tab_item.ItemSize = new Size(120, 30);
             this.tab_item.SizeMode = TabSizeMode.Fixed;
-            this.tab_item.Location = new Point(240, 210);
+            this.tab_item.Location = new Point(250, 210);
             this.tab_item.Name = "tab_item";
             this.tab_item.Size = new Size(1175, 540);
             this.tab_item.DrawItem += new DrawItemEventHandler(this.tab_item_DrawItem);
@@ -963,7 +963,7 @@ namespace MeldaRa
             this.tsm_CopyData.Text = "复制";
             this.AutoScaleDimensions = new SizeF(96F, 96F);
             this.AutoScaleMode = AutoScaleMode.Dpi;
-            this.ClientSize = new Size(1420, 755);
+            this.ClientSize = new Size(1430, 755);
             this.Controls.Add(this.groupBox2);
             this.Controls.Add(this.groupBox1);
             this.Controls.Add(this.tab_item);

@@ -247,15 +247,9 @@ insert into t_item_info values ('', '00000003', '6903', '000003', '矿泉水', '
             using (var form = Ui.Open())
             {
                 _sql.Connect(form, "yta5ult_01");
-                void Choose(string text)
-                {
-                    Ui.Click(form, "btn_example");
-                    var item = Ui.Get<ContextMenuStrip>(form, "MenuCy").Items.Cast<ToolStripItem>().Single(i => i.Text == text);
-                    Ui.Call(item, "OnClick", EventArgs.Empty);
-                }
-                Choose("商品档案");
+                Ui.Choose(form, "btn_example", "商品档案");
                 Assert.StartsWith("select top 100 item_no as 内码", form.txt_sqlstr.Text);
-                Choose("数据库版本");
+                Ui.Choose(form, "btn_example", "数据库版本");
                 Ui.Key(form, Keys.F10);
                 Assert.StartsWith("SQL Server 替身", (string)Grid(form).Rows.Cast<DataRow>().Single()["版本"]);
             }

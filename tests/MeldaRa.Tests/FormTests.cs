@@ -1,4 +1,10 @@
+using System;
+using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -135,6 +141,138 @@ namespace MeldaRa.Tests
                 Ui.Get<ComboBox>(form, "cbb_Scheme").SelectedIndex = 1;
                 Assert.Equal("商品档案", table.Text);
                 Assert.Equal(5, map.Controls.OfType<TextBox>().Count());
+            }
+        }
+
+        [Fact]
+        public void UpdateCheckComparesThePlainVersionAndDownloadsANewerProgram()
+        {
+            // 程序的网页请求经 http_proxy 到本测试的监听器，它答 version.txt 与 MeldaRa.exe
+            var free = new TcpListener(IPAddress.Loopback, 0);
+            free.Start();
+            int port = ((IPEndPoint)free.LocalEndpoint).Port;
+            free.Stop();
+            var listener = new HttpListener();
+            listener.Prefixes.Add($"http://+:{port}/");
+            listener.Start();
+            string version = "2.5.0";
+            byte[] exe = Enumerable.Range(0, 20000).Select(i => (byte)i).ToArray();
+            new Thread(() =>
+            {
+                while (listener.IsListening)
+                {
+                    try
+                    {
+                        var context = listener.GetContext();
+                        byte[] body = context.Request.Url.AbsolutePath == "/cygj/brimefen/version.txt" ? Encoding.UTF8.GetBytes(version)
+                            : context.Request.Url.AbsolutePath == "/cygj/brimefen/MeldaRa.exe" ? exe : new byte[0];
+                        context.Response.ContentLength64 = body.Length;
+                        context.Response.OutputStream.Write(body, 0, body.Length);
+                        context.Response.Close();
+                    }
+                    catch (HttpListenerException) { }
+                }
+            }) { IsBackground = true }.Start();
+            Environment.SetEnvironmentVariable("http_proxy", $"http://127.0.0.1:{port}/");
+            string newExe = Application.ExecutablePath + ".new";
+            try
+            {
+                using (var form = Ui.Open())
+                {
+                    Assert.Equal("示例软件常用工具 - 版本 2.6.0", form.Text);
+                    Assert.Contains("当前已是最新版本", Update(form, DialogResult.OK).Single());
+                    version = "9.9.9";
+                    Assert.Contains("发现新版本：9.9.9", Update(form, DialogResult.Yes, DialogResult.OK)[0]);
+                    Assert.Equal(exe, File.ReadAllBytes(newExe));
+                }
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("http_proxy", null);
+                listener.Stop();
+                File.Delete(newExe);
+            }
+        }
+
+        // 检查更新是异步的：点击后处理消息，直到应答完这些对话框（Windows 的更新脚本这里启动不了，之后的提示也答掉）
+        private static System.Collections.Generic.List<string> Update(Form form, params DialogResult[] answers)
+        {
+            int answered = 0;
+            DateTime until = DateTime.Now.AddSeconds(30);
+            return Dialogs.Answer(() =>
+            {
+                Ui.Click(form, "btn_Update");
+                while (answered < answers.Length && DateTime.Now < until) Application.DoEvents();
+            }, answers.Select(a => (object)(Func<string, object>)(text => { answered++; return a; })).ToArray());
+        }
+
+        [Fact]
+        public void HelpShowsTheShortcutKeysAndTheTestSettingWritesTheChangelog()
+        {
+            using (var form = Ui.Open())
+            {
+                Ui.Click(form, "btn_Help");
+                using (var help = Application.OpenForms.OfType<LogHelp>().Single())
+                    Assert.Contains("F10 执行查询", help.Controls[0].Text);
+            }
+            var ini = new IniHelper(@"C:\YTToolSet.ini");
+            string changelog = Path.Combine(Application.StartupPath, "更新日志.txt");
+            ini.Write("系统设置", "测试环境", "2026");
+            try
+            {
+                using (var form = Ui.Open())
+                {
+                    Assert.True(Ui.Get<GroupBox>(form, "gbx_Test").Visible);
+                    Assert.Contains("F12 本机地址填入服务器", File.ReadAllText(changelog));
+                }
+            }
+            finally
+            {
+                ini.Write("系统设置", "测试环境", "");
+                File.Delete(changelog);
+            }
+        }
+
+        [Fact]
+        public void RepairScriptNeedsADatabaseAndGoesToTheBoxAndTheClipboard()
+        {
+            using (var form = Ui.Open())
+            {
+                form.txt_Db.Text = "";
+                form.txt_sqlstr.Text = "";
+                Assert.Contains("请先选择好数据库", Dialogs.Answer(() => Ui.Click(form, "btn__Repair01"), DialogResult.OK).Single());
+                Assert.Equal("", form.txt_sqlstr.Text);
+
+                form.txt_Db.Text = "yta5ult_01";
+                var said = Dialogs.Answer(() => Ui.Click(form, "btn__Repair01"), DialogResult.OK, DialogResult.OK);
+                Assert.Contains("dbcc checkdb ('yta5ult_01')", form.txt_sqlstr.Text);
+                Assert.Equal(form.txt_sqlstr.Text, Clipboard.GetText());
+                Assert.Contains("未找到SQL Server管理器", said[1]);
+            }
+        }
+
+        [Fact]
+        public void PaymentAndTheWebMenusPutTheirAddressInTheUrlBoxOnTheWebPage()
+        {
+            using (var form = Ui.Open())
+            {
+                var tabs = Ui.Get<TabControl>(form, "tab_item");
+                Ui.Click(form, "btn_payment");
+                Assert.Equal("http://open.billing-portal.example/", form.txt_URL.Text);
+                Assert.Equal("网页浏览", tabs.SelectedTab.Text);
+                foreach (var (button, item, url) in new[]
+                {
+                    ("btn_YTSoft", "A5商业版安装包", "http://download.example/down/yta5setup.zip"),
+                    ("btn_YTLinks", "赢通官网", "http://www.pos-soft.example/"),
+                    ("btn_PCTools", "SQL2008安装包", "http://download.example/down/sql2008.zip"),
+                    ("btn_WebLinks", "常用工具站", "http://www.toolsite.example/"),
+                })
+                {
+                    tabs.SelectedIndex = 0;
+                    Ui.Choose(form, button, item);
+                    Assert.Equal(url, form.txt_URL.Text);
+                    Assert.Equal("网页浏览", tabs.SelectedTab.Text);
+                }
             }
         }
     }

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 
@@ -35,6 +36,13 @@ namespace MeldaRa.Tests
 
         // 如用户点击：触发按钮的 Click 事件（走设计器的事件绑定）
         public static void Click(Form form, string button) => Call(Get<Control>(form, button), "OnClick", EventArgs.Empty);
+
+        // 如用户点击按钮弹出菜单（MenuCy）后选其中一项
+        public static void Choose(Form form, string button, string item)
+        {
+            Click(form, button);
+            Get<ContextMenuStrip>(form, "MenuCy").Items.Cast<ToolStripItem>().Single(i => i.Text == item).PerformClick();
+        }
 
         // 如用户按键：窗体 KeyPreview 下的 KeyDown
         public static void Key(Form form, Keys key) => Call(form, "OnKeyDown", new KeyEventArgs(key));
