@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -195,7 +196,7 @@ namespace MeldaRa.Tests
         }
 
         // 检查更新是异步的：点击后处理消息，直到应答完这些对话框（Windows 的更新脚本这里启动不了，之后的提示也答掉）
-        private static System.Collections.Generic.List<string> Update(Form form, params DialogResult[] answers)
+        private static List<string> Update(Form form, params DialogResult[] answers)
         {
             int answered = 0;
             DateTime until = DateTime.Now.AddSeconds(30);
