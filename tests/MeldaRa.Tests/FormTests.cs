@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Net.Sockets;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
@@ -149,10 +148,7 @@ namespace MeldaRa.Tests
         public void UpdateCheckComparesThePlainVersionAndDownloadsANewerProgram()
         {
             // 程序的网页请求经 http_proxy 到本测试的监听器，它答 version.txt 与 MeldaRa.exe
-            var free = new TcpListener(IPAddress.Loopback, 0);
-            free.Start();
-            int port = ((IPEndPoint)free.LocalEndpoint).Port;
-            free.Stop();
+            int port = SqlStandIn.FreePort();
             var listener = new HttpListener();
             listener.Prefixes.Add($"http://+:{port}/");
             listener.Start();

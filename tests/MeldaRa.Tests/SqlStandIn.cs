@@ -26,10 +26,7 @@ namespace MeldaRa.Tests
 
         public SqlStandIn()
         {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            Port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
+            Port = FreePort();
             string dir = Path.GetDirectoryName(typeof(SqlStandIn).Assembly.Location);
             while (!Directory.Exists(Path.Combine(dir, "stubs"))) dir = Path.GetDirectoryName(dir);
             string dll = Directory.GetFiles(Path.Combine(dir, "stubs", "SqlServer", "bin"), "SqlServer.dll", SearchOption.AllDirectories)
@@ -50,6 +47,16 @@ namespace MeldaRa.Tests
                 foreach (string db in Accounts)
                     new System.Data.SqlClient.SqlCommand("create database " + db, conn).ExecuteNonQuery();
             }
+        }
+
+        // 本机 127.0.0.1 上一个空闲端口
+        public static int FreePort()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
         }
 
         // 替身启动时建好的帐套
