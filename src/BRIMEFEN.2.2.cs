@@ -29,7 +29,6 @@ namespace MeldaRa
                     e.Graphics.FillRectangle(Brushes.LightBlue, e.Bounds);
                 }
                 e.Graphics.DrawString(tabText, f, foreBrush, e.Bounds, sf);
-                e.Graphics.DrawString(tabText, f, foreBrush, e.Bounds, sf);
                 if ((e.State & DrawItemState.Selected) == DrawItemState.Selected)
                 {
                     e.DrawFocusRectangle();

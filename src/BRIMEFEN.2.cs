@@ -141,7 +141,7 @@ namespace MeldaRa
                         // 写数据
                         foreach (DataRow row in dtData.Rows)
                         {
-                            string[] values = row.ItemArray.Select(v => v.ToString().Replace(",", "")).ToArray();
+                            string[] values = row.ItemArray.Select(v => v.ToString()).Select(v => v.IndexOfAny(new[] { ',', '"', '\r', '\n' }) < 0 ? v : "\"" + v.Replace("\"", "\"\"") + "\"").ToArray();
                             sw.WriteLine(string.Join(",", values));
                         }
                     }
@@ -183,7 +183,7 @@ namespace MeldaRa
                 string db = txt_Db.Text.Trim();
                 string uid = txt_User.Text.Trim();
                 string pwd = txt_Pwd.Text.Trim();
-                string connStr = $"Server={server};Database={db};UID={uid};PWD={pwd};Connect Timeout=1";
+                string connStr = new SqlConnectionStringBuilder { DataSource = server, InitialCatalog = db, UserID = uid, Password = pwd, ConnectTimeout = 1 }.ConnectionString;
 
                 using (var conn = new SqlConnection(connStr))
                 {
@@ -488,7 +488,7 @@ namespace MeldaRa
                     静音执行SQL(txt_sqlstr.Text);
                     if (dgv_Data.Rows.Count > 1)
                     {
-                        string timeStr = dgv_Data.Rows[0].Cells[1].Value?.ToString() ?? "";
+                        string timeStr = string.Format("{0:yyyy-MM-dd HH:mm:ss}", dgv_Data.Rows[0].Cells[1].Value);
                         if (!string.IsNullOrEmpty(timeStr) && timeStr.Length >= 10)
                         {
                             int days = (DateTime.Now.Date - DateTime.Parse(timeStr.Substring(0, 10)).Date).Days;
@@ -501,7 +501,7 @@ namespace MeldaRa
                     静音执行SQL(txt_sqlstr.Text);
                     if (dgv_Data.Rows.Count > 1)
                     {
-                        string timeStr = dgv_Data.Rows[0].Cells[1].Value?.ToString() ?? "";
+                        string timeStr = string.Format("{0:yyyy-MM-dd HH:mm:ss}", dgv_Data.Rows[0].Cells[1].Value);
                         if (!string.IsNullOrEmpty(timeStr) && timeStr.Length >= 10)
                         {
                             int days = (DateTime.Now.Date - DateTime.Parse(timeStr.Substring(0, 10)).Date).Days;

@@ -107,7 +107,12 @@ namespace MeldaRa
 						MessageBox.Show("您没有输入数据！执行终止！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 						return;
 					}
-					DateTime parsedDate = DateTime.Parse(input);
+					DateTime parsedDate;
+					if (!DateTime.TryParse(input, out parsedDate))
+					{
+						MessageBox.Show("您输入日期错误，格式为：2021-01-01！执行终止！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+						return;
+					}
 					startDate = parsedDate.ToString("yyyy-MM-dd");
 					DateTime today = DateAndTime.Now.Date;
 					endDate = today.ToString("yyyy-MM-dd");
@@ -123,8 +128,14 @@ namespace MeldaRa
 						MessageBox.Show("您没有输入数据！执行终止！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 						return;
 					}
+					int dayCount;
+					if (!int.TryParse(input, out dayCount))
+					{
+						MessageBox.Show("您输入天数错误，格式为：365！执行终止！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+						return;
+					}
 					DateTime today = DateAndTime.Now.Date;
-					DateTime firstDay = today.AddDays(-int.Parse(input) + 1);
+					DateTime firstDay = today.AddDays(-dayCount + 1);
 					startDate = firstDay.ToString("yyyy-MM-dd");
 					endDate = today.ToString("yyyy-MM-dd");
 				}
@@ -136,6 +147,11 @@ namespace MeldaRa
 				else if (Operators.CompareString(dbType, "t6", false) == 0)
 				{
 					txt_sqlstr.Text = "--通过前台销售判断，排除期间新建、修改商品\r\ndeclare @oper_date_stare datetime\r\ndeclare @oper_date_end datetime\r\nset @oper_date_stare='" + startDate + "'--把开始日期改下\r\nset @oper_date_end='" + endDate + "'  --把结束日期改下\r\nupdate a set a.display_flag ='0' from t_item_info a  where a.display_flag >'0' and Left(item_no,2) <>'PK'\r\nand a.item_no not in (select a.item_no from view_pos_sale_detail a,view_pos_sale_master b where a.sheet_no=b.sheet_no and b.oper_date >= @oper_date_stare and b.oper_date <= @oper_date_end group by a.item_no)\r\nand item_no not in(select item_no from t_item_info where convert(char(10),update_time,120)>= @oper_date_stare)";
+				}
+				else
+				{
+					MessageBox.Show("仅支持A5、A6、A8、T6产品！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+					return;
 				}
 			}
 			else if (dialogResult == DialogResult.No)
@@ -152,7 +168,12 @@ namespace MeldaRa
 						MessageBox.Show("您没有输入数据！执行终止！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 						return;
 					}
-					DateTime parsedDate = DateTime.Parse(input);
+					DateTime parsedDate;
+					if (!DateTime.TryParse(input, out parsedDate))
+					{
+						MessageBox.Show("您输入日期错误，格式为：2021-01-01！执行终止！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+						return;
+					}
 					startDate = parsedDate.ToString("yyyy-MM-dd");
 					DateTime today = DateAndTime.Now.Date;
 					endDate = today.ToString("yyyy-MM-dd");
@@ -168,8 +189,14 @@ namespace MeldaRa
 						MessageBox.Show("您没有输入数据！执行终止！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 						return;
 					}
+					int dayCount;
+					if (!int.TryParse(input, out dayCount))
+					{
+						MessageBox.Show("您输入天数错误，格式为：365！执行终止！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+						return;
+					}
 					DateTime today = DateAndTime.Now.Date;
-					DateTime firstDay = today.AddDays(-int.Parse(input) + 1);
+					DateTime firstDay = today.AddDays(-dayCount + 1);
 					startDate = firstDay.ToString("yyyy-MM-dd");
 					endDate = today.ToString("yyyy-MM-dd");
 				}
@@ -181,6 +208,11 @@ namespace MeldaRa
 				else if (Operators.CompareString(dbType, "t6", false) == 0)
 				{
 					txt_sqlstr.Text = "--通过前台与批发销售判断，排除期间新建、修改商品\r\ndeclare @oper_date_stare datetime\r\ndeclare @oper_date_end datetime\r\nset @oper_date_stare='" + startDate + "'--把开始日期改下\r\nset @oper_date_end='" + endDate + "'  --把结束日期改下\r\nupdate a set a.display_flag ='0' from t_item_info a  where a.display_flag >'0' and Left(item_no,2) <>'PK'\r\nand a.item_no not in (select a.item_no from view_pos_sale_detail a,view_pos_sale_master b where a.sheet_no=b.sheet_no and b.oper_date >= @oper_date_stare and b.oper_date <= @oper_date_end group by a.item_no)\r\nand item_no not in (select item_no from t_item_info where convert(char(10),create_date,120)>= @oper_date_stare or convert(char(10),modify_date,120)>= @oper_date_stare)\r\nand a.item_no not in (SELECT  d.item_no FROM view_pf_sheet c, view_pf_sheet_detail d where c.sheet_no=d.sheet_no and c.oper_date >= @oper_date_stare AND c.oper_date <=@oper_date_end)";
+				}
+				else
+				{
+					MessageBox.Show("仅支持A5、A6、A8、T6产品！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+					return;
 				}
 			}
 			TriggerExecuteSql();
@@ -215,6 +247,11 @@ namespace MeldaRa
 			{
 				txt_sqlstr.Text = "delete t_item_info where display_flag ='-'";
 			}
+			else
+			{
+				MessageBox.Show("仅支持A5、A6、A8、T6产品！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+				return;
+			}
 			TriggerExecuteSql();
 		}
 
@@ -245,13 +282,13 @@ namespace MeldaRa
 			{
 				dateText = Interaction.InputBox("本操作将删除指定日期之前的所有前、后台业务数据，请输入指定日期，如：2018-01-01", "删除确认：", "", -1, -1).Trim();
 			}
-			if (string.IsNullOrEmpty(dateText) || dateText.Length != 10)
+			DateTime targetDate;
+			if (string.IsNullOrEmpty(dateText) || dateText.Length != 10 || !DateTime.TryParse(dateText, out targetDate))
 			{
 				MessageBox.Show("您输入日期错误，格式为：2018-01-01！执行终止！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 				return;
 			}
 			DateTime today = DateTime.Now.Date;
-			DateTime targetDate = DateTime.Parse(dateText);
 			int days = today.Subtract(targetDate).Days;
 			days += 1;
 			txt_sqlstr.Text = $"delete from t_pos_deal_master where start_date <=convert(datetime,convert(varchar(10),dateAdd(dd,0 - {days},convert(datetime,convert(varchar(10),GetDate(),102))),102) +' 23:59:59')\r\nexecute pr_history_DataClear @day ={days} , @is_pos ='1', @is_sheet ='1', @is_vip ='1', @user_id ='1001'";

@@ -416,7 +416,7 @@ namespace MeldaRa
             string pwd = txt_Pwd.Text.Trim();
             string sql = txt_sqlstr.Text.Trim();
 
-            string conn = $"Data Source={server};Initial Catalog={db};User ID={uid};Password={pwd};";
+            string conn = new SqlConnectionStringBuilder { DataSource = server, InitialCatalog = db, UserID = uid, Password = pwd }.ConnectionString;
             DateTime startTime = DateTime.Now;
 
             try
@@ -489,7 +489,7 @@ namespace MeldaRa
             string pwd = txt_Pwd.Text.Trim();
             string sql = txt_sqlstr.Text.Trim();
 
-            string conn = $"Data Source={server};Initial Catalog={db};User ID={uid};Password={pwd};";
+            string conn = new SqlConnectionStringBuilder { DataSource = server, InitialCatalog = db, UserID = uid, Password = pwd }.ConnectionString;
             DateTime startTime = DateTime.Now;
             if (string.IsNullOrEmpty(sql))
             {
@@ -530,7 +530,7 @@ namespace MeldaRa
                 string db = txt_Db.Text.Trim();
                 string uid = txt_User.Text.Trim();
                 string pwd = txt_Pwd.Text.Trim();
-                string conn = $"Data Source={server};Initial Catalog={db};User ID={uid};Password={pwd}";
+                string conn = new SqlConnectionStringBuilder { DataSource = server, InitialCatalog = db, UserID = uid, Password = pwd }.ConnectionString;
                 using (SqlConnection sqlconn = new SqlConnection(conn))
                 {
                     sqlconn.Open();
@@ -556,7 +556,7 @@ namespace MeldaRa
                 string db = txt_Db.Text.Trim();
                 string uid = txt_User.Text.Trim();
                 string pwd = txt_Pwd.Text.Trim();
-                string conn = $"Data Source={server};Initial Catalog={db};User ID={uid};Password={pwd};Connect Timeout=1";
+                string conn = new SqlConnectionStringBuilder { DataSource = server, InitialCatalog = db, UserID = uid, Password = pwd, ConnectTimeout = 1 }.ConnectionString;
                 using (SqlConnection sqlconn = new SqlConnection(conn))
                 {
                     sqlconn.Open();
@@ -580,7 +580,7 @@ namespace MeldaRa
                 string tableName = GetTableNameFromSql(sql);
                 if (string.IsNullOrEmpty(tableName)) return;
 
-                string conn = $"Data Source={server};Initial Catalog={db};User ID={uid};Password={pwd};";
+                string conn = new SqlConnectionStringBuilder { DataSource = server, InitialCatalog = db, UserID = uid, Password = pwd }.ConnectionString;
                 foreach (DataGridViewColumn col in dgv.Columns)
                 {
                     if (col.Name == "序号") continue;
@@ -660,7 +660,7 @@ namespace MeldaRa
                     }
 
                     string likeText = EscapeRowFilterLike(filterText);
-                    string filter = $"名称 LIKE '%{likeText}%' OR 条码 LIKE '%{likeText}%' OR 货号 LIKE '%{likeText}%' OR 拼音 LIKE '%{likeText}%'";
+                    string filter = string.Join(" OR ", new[] { "名称", "条码", "货号", "拼音" }.Where(dtOriginal.Columns.Contains).Select(c => $"{c} LIKE '%{likeText}%'"));
                     DataTable filteredData = dtOriginal.Copy();
                     filteredData.DefaultView.RowFilter = filter;
                     dgv_Data.DataSource = filteredData;

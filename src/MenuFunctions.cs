@@ -184,6 +184,20 @@ namespace MeldaRa
             catch { MessageBox.Show($"未找到{what}，请检查是否安装或是否有管理员权限！", "错误", MessageBoxButtons.OK, MessageBoxIcon.Error); }
         }
 
+        // 运行外部程序并等它结束，启动不了或返回码非0为失败
+        private static bool Finish(string file, string args)
+        {
+            try
+            {
+                using (Process p = Process.Start(new ProcessStartInfo(file, args) { UseShellExecute = false }))
+                {
+                    p.WaitForExit();
+                    return p.ExitCode == 0;
+                }
+            }
+            catch { return false; }
+        }
+
         // 确认后以管理员运行命令
         private static void Cmd(string msg, string cmd, string title = "修改确认：")
         {
@@ -411,7 +425,7 @@ namespace MeldaRa
         public static void 删除系统注册信息(BRIMEFEN f) => Del(f, "确定删除系统注册信息吗？需重新注册！", "delete from t_sys_system where sys_var_id like 'reg[_]%'");
 
         // 删除主从不对应的错误销售流水
-        public static void 删除错误销售流水(BRIMEFEN f) => Del(f, "确定删除主单、明细不对应的销售流水吗？", "delete from t_pos_sale_detail where sheet_no not in (select sheet_no from t_pos_sale_master)\r\ndelete from t_pos_sale_payment where sheet_no not in (select sheet_no from t_pos_sale_master)\r\ndelete from t_pos_sale_master where sheet_no not in (select sheet_no from t_pos_sale_detail)");
+        public static void 删除错误销售流水(BRIMEFEN f) => Del(f, "确定删除主单、明细不对应的销售流水吗？", "delete from t_pos_sale_master where sheet_no not in (select sheet_no from t_pos_sale_detail)\r\ndelete from t_pos_sale_detail where sheet_no not in (select sheet_no from t_pos_sale_master)\r\ndelete from t_pos_sale_payment where sheet_no not in (select sheet_no from t_pos_sale_master)");
 
         // 删除系统所有前台机号
         public static void 删除系统所有机号(BRIMEFEN f) => Del(f, "确定删除系统所有前台机号吗？", Prod(f) == "i7" ? "delete from t_cy_pos_jh" : "delete from t_pos_jh_info");
@@ -792,13 +806,14 @@ namespace MeldaRa
             if (AskSrcTable(out string src, out string tb)) Mod(f, $"确定清空当前账套的表{tb}，再从{src}导入吗？两表结构须一致！", $"delete from {tb}\r\ninsert into {tb} select * from {src}.dbo.{tb}");
         }
 
-        // 清空表后用BCP从另一库导入
+        // 用BCP从另一库导出成功后，清空表再导入
         public static void 不同数据库导表BCP(BRIMEFEN f)
         {
             if (!AskSrcTable(out string src, out string tb) || !Confirm($"确定清空当前账套的表{tb}，再用BCP从{src}导入吗？", "修改确认：")) return;
-            if (!f.静音执行SQL($"truncate table {tb}")) { Err($"清空表{tb}失败，请检查表名和连接参数！执行终止！"); return; }
             string file = $"\"%TEMP%\\{tb}.dat\"", login = $"-n -S \"{f.txt_Server.Text.Trim()}\" -U sa -P \"{f.txt_Pwd.Text.Trim()}\"";
-            Start("cmd.exe", $"/c bcp {src}.dbo.{tb} out {file} {login} & bcp {f.txt_Db.Text.Trim()}.dbo.{tb} in {file} {login} & pause", "BCP工具，请检查是否安装SQL Server客户端工具");
+            if (!Finish("cmd.exe", $"/c bcp {src}.dbo.{tb} out {file} {login}")) { Err($"未找到BCP工具或从{src}导出表{tb}失败，请检查是否安装SQL Server客户端工具和连接参数！未清空表{tb}，执行终止！"); return; }
+            if (!f.静音执行SQL($"truncate table {tb}")) { Err($"清空表{tb}失败，请检查表名和连接参数！执行终止！"); return; }
+            Start("cmd.exe", $"/c bcp {f.txt_Db.Text.Trim()}.dbo.{tb} in {file} {login} & pause", "BCP工具，请检查是否安装SQL Server客户端工具");
         }
 
         // 数据库所有者无效时改为sa

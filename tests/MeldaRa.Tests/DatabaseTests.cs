@@ -109,6 +109,11 @@ insert into t_sys_field values ('t_item_info', 'item_name', '商品名称')");
                 search.Text = "";
                 Assert.Equal(3, Grid(form).Rows.Count);
 
+                form.txt_sqlstr.Text = "select item_name as 名称, item_barcode as 条码 from t_item_info";
+                form.TriggerQuerySql();
+                search.Text = "6909876";
+                Assert.Equal("矿泉水", Grid(form).DefaultView.Cast<DataRowView>().Single()["名称"]);
+
                 form.txt_sqlstr.Text = "select item_no from t_item_info";
                 form.TriggerQuerySql();
                 Assert.Contains("缺失【名称】字段", Dialogs.Answer(() => search.Text = "可乐", DialogResult.OK).Single());

@@ -108,6 +108,9 @@ namespace MeldaRa.Tests
                 Assert.Contains("您输入端口错误", said[1]);
                 Assert.Empty(Click(form, "yta5ult_02", "逐日日结", out said, "2021-02-01", "2021-01-01", DialogResult.OK));
                 Assert.Contains("您输入结束日期错误", said[2]);
+                // BCP导出不成（此处没有 cmd.exe）时不清空当前表
+                Assert.Empty(Click(form, "yta5ult_02", "不同数据库导表BCP", out said, "yta5ult_01", "t_item_info", DialogResult.Yes, DialogResult.OK));
+                Assert.Contains("未清空表t_item_info", said[3]);
             }
         }
 

@@ -59,6 +59,8 @@ namespace MeldaRa.Tests
                 _sql.Connect(form, "yta5ult_01");
                 var said = Dialogs.Answer(() => Assert.Empty(_sql.Since(() => Ui.Click(form, "btn_BigData_35"))), "yes", DialogResult.OK);
                 Assert.Contains("您没有输入ok", said[1]);
+                said = Dialogs.Answer(() => Assert.Empty(_sql.Since(() => Ui.Click(form, "btn_BigData_35"))), "OK", "2021-13-45", DialogResult.OK);
+                Assert.Contains("您输入日期错误", said[2]);
 
                 string date = DateTime.Today.AddDays(-99).ToString("yyyy-MM-dd");
                 var sent = _sql.Since(() => Dialogs.Answer(() => Ui.Click(form, "btn_BigData_35"), "OK", date, DialogResult.OK));
@@ -75,6 +77,31 @@ namespace MeldaRa.Tests
                 var sent = _sql.Since(() => Dialogs.Answer(() => Ui.Click(form, "btn_BigData_31"), DialogResult.Yes, DialogResult.No, "30", DialogResult.OK));
                 Assert.Contains($"set @oper_date_stare='{DateTime.Today.AddDays(-29):yyyy-MM-dd}'", sent.Single());
                 Assert.Contains($"set @oper_date_end='{DateTime.Today:yyyy-MM-dd}'", sent.Single());
+
+                var said = Dialogs.Answer(() => Assert.Empty(_sql.Since(() => Ui.Click(form, "btn_BigData_31"))), DialogResult.Yes, DialogResult.No, "abc", DialogResult.OK);
+                Assert.Contains("您输入天数错误", said[3]);
+                said = Dialogs.Answer(() => Assert.Empty(_sql.Since(() => Ui.Click(form, "btn_BigData_31"))), DialogResult.No, DialogResult.Yes, "abc", DialogResult.OK);
+                Assert.Contains("您输入日期错误", said[3]);
+
+                // 不支持的产品：不再执行框中上一条语句
+                _sql.Connect(form, "yti7cypro_01");
+                said = Dialogs.Answer(() => Assert.Empty(_sql.Since(() => Ui.Click(form, "btn_BigData_31"))), DialogResult.Yes, DialogResult.No, "30", DialogResult.OK);
+                Assert.Contains("仅支持A5、A6、A8、T6产品", said[3]);
+            }
+        }
+
+        [Fact]
+        public void RecycleBinClearSendsEachProductItsOwnStatementOrSaysWhichItSupports()
+        {
+            using (var form = Ui.Open())
+            {
+                _sql.Connect(form, "ytt6sypro_01");
+                var sent = _sql.Since(() => Dialogs.Answer(() => Ui.Click(form, "btn_BigData_33"), DialogResult.Yes, DialogResult.OK));
+                Assert.Equal("delete t_item_info where display_flag ='-'", sent.Single());
+
+                _sql.Connect(form, "yti7cypro_01");
+                var said = Dialogs.Answer(() => Assert.Empty(_sql.Since(() => Ui.Click(form, "btn_BigData_33"))), DialogResult.Yes, DialogResult.OK);
+                Assert.Contains("仅支持A5、A6、A8、T6产品", said[1]);
             }
         }
     }
