@@ -13,11 +13,7 @@ namespace MeldaRa
 	{
 		private void btn_BigData_23_Click(object sender, EventArgs e)
 		{
-			string dateText = string.Empty;
-			if (string.IsNullOrEmpty(dateText))
-			{
-				dateText = Interaction.InputBox("请先备份！本操作将删除指定日期之前进销存表数据，请输入指定日期，如：2021-01-01", "删除确认：", "", -1, -1).Trim();
-			}
+			string dateText = Interaction.InputBox("请先备份！本操作将删除指定日期之前进销存表数据，请输入指定日期，如：2021-01-01", "删除确认：").Trim();
 			DateTime parsedDate;
 			if (string.IsNullOrEmpty(dateText) || dateText.Length != 10 || !DateTime.TryParse(dateText, out parsedDate))
 			{
@@ -57,7 +53,7 @@ namespace MeldaRa
 				return;
 			}
 			DateTime today = DateTime.Now.Date;
-			DateTime deleteDate = today.AddDays(-7.0);
+			DateTime deleteDate = today.AddDays(-7);
 			string deleteDateText = deleteDate.ToString("yyyy-MM-dd");
 			string procSql = "Create\r\nproc pr_log_dataclear ( @delete_date datetime,@delete_flag varchar(100))\r\nas\r\nbegin\r\nset nocount on\r\ndeclare @log varchar(1000)\r\nselect @log=''\r\nif DateDiff(dd,@delete_date,GetDate())<=0\r\nbegin\r\n    raiserror('不允许删除今天的数据!',16,1)\r\n    Return\r\nend\r\nselect @delete_flag=@delete_flag+'0000000000000000000'\r\nif Substring(@delete_flag,1,1) ='1' --收银日志；\r\nbegin\r\n    delete t_pos_log where oper_date <@delete_date\r\n    select @log=@log+'[前台日志]'\r\nend\r\nif Substring(@delete_flag,2,1) ='1' --系统日志；\r\nbegin\r\n    delete t_sys_log where oper_date <@delete_date\r\n    delete t_sys_log_bak where oper_date <@delete_date\r\n    select @log=@log+'[系统日志]'\r\nend\r\nif Substring(@delete_flag,3,1) ='1' --单据日志；\r\nbegin\r\n    delete t_sys_module_log where crt_date <@delete_date\r\n    select @log=@log+'[单据日志]'\r\nend\r\nif Substring(@delete_flag,4,1) ='1' --基础资料删除日志；\r\nbegin\r\n    delete t_data_delete where oper_date <@delete_date\r\n    select @log=@log+'[资料删除日志]'\r\nend\r\nif Substring(@delete_flag,5,1) ='1' --来电，短信，消息日志；\r\nbegin\r\n    delete t_oa_tel_flow where tel_start_date <@delete_date\r\n    delete dbo.t_sys_sms where oper_date <@delete_date\r\n    delete t_sys_sms_new where oper_date <@delete_date\r\n    delete t_msg_master where oper_date <@delete_date\r\n    delete t_msg_detail where msg_no not in (select msg_no from t_msg_master)\r\n    delete t_msg_accept where msg_no not in (select msg_no from t_msg_master)\r\n    select @log=@log+'[消息短信]'\r\nend\r\nif Substring(@delete_flag,6,1) ='1' --促销；\r\nbegin\r\n    delete t_pos_sp_master where end_date <@delete_date\r\n    delete t_pos_sp_detail where sheet_no not in (select sheet_no from t_pos_sp_master)\r\n    delete t_pos_give_master where end_date <@delete_date\r\n    delete t_pos_give_detail where sheet_no not in (select sheet_no from t_pos_give_master)\r\n    delete t_pos_give_item where sheet_no not in (select sheet_no from t_pos_give_master)\r\n    delete t_pos_all_discount where end_date <@delete_date\r\n    delete t_cg_specPrice_master where end_date <@delete_date\r\n    delete t_cg_specPrice_detail where sheet_no not in (select sheet_no from t_cg_specPrice_master)\r\n    delete t_pf_give  where end_date <@delete_date\r\n    delete t_ls_give_master where end_date <@delete_date\r\n    delete t_ls_give_detail where flow_no not in (select flow_no from t_ls_give_master)\r\n    select @log=@log+'[促销单据]'\r\nend\r\nif Substring(@delete_flag,7,1) ='1' --套卡；\r\nbegin\r\n    delete  t_vip_Package where oper_date <@delete_date and sub_qty = do_qty\r\n    delete t_vip_Package_doing where doing_guid not in (select doing_guid from t_vip_Package)\r\n    select @log=@log+'[会员套卡]'\r\nend\r\nif Substring(@delete_flag,8,1) ='1' --寄存；\r\nbegin\r\n    delete t_pos_deposit_in_master where oper_date <@delete_date and\r\n           deposit_no not in ( select deposit_no from t_pos_deposit_in_detail where in_qty<>out_qty ) and /*全部取完的*/\r\n           deposit_no not in ( select b.voucher_no from t_pos_deposit_out_master a ,t_pos_deposit_out_detail b where a.deposit_no=b.deposit_no and a.oper_date > @delete_date ) /*近期没有取货记录*/\r\n    delete t_pos_deposit_in_detail where deposit_no not in (select deposit_no from t_pos_deposit_in_master)\r\n    delete t_pos_deposit_out_detail where deposit_no not in (select deposit_no from t_pos_deposit_in_master)\r\n    delete t_pos_deposit_out_master where deposit_no not in (select deposit_no from t_pos_deposit_out_detail)\r\n    select @log=@log+'[寄存取]'\r\nend\r\nif Substring(@delete_flag,9,1) ='1' --新品入录；\r\nbegin\r\n   delete t_new_item_info where create_date <@delete_date and app_sign<>'0'\r\n   delete t_new_sup_info where create_date <@delete_date and app_sign<>'0'\r\n   delete t_new_cust_info where create_date <@delete_date and app_sign<>'0'\r\n   select @log=@log+'[新品录入]'\r\nend\r\nif @log<>''\r\nbegin\r\n    select @log='清除['+convert(varchar,@delete_date,102)+']前的日志：'+@log\r\n    Insert t_sys_log(oper_date, user_id, computer_name, module_name, Description, Memo)\r\n        values(GetDate(),'1001','','帐套控制台',@log,'清除日志')\r\n    end\r\nend";
 			txt_sqlstr.Text = "DROP PROCEDURE pr_log_dataclear";
@@ -70,11 +66,7 @@ namespace MeldaRa
 
 		private void btn_BigData_25_Click(object sender, EventArgs e)
 		{
-			string dateText = string.Empty;
-			if (string.IsNullOrEmpty(dateText))
-			{
-				dateText = Interaction.InputBox("请先备份！仅限于2019-01-01以后的A5(2021-07-02或以后请执行315)、A6老版本，本操作将结转A6、老版本A5会员流水，请输入指定日期，如：2021-01-01", "结转提示", "", -1, -1).Trim();
-			}
+			string dateText = Interaction.InputBox("请先备份！仅限于2019-01-01以后的A5(2021-07-02或以后请执行315)、A6老版本，本操作将结转A6、老版本A5会员流水，请输入指定日期，如：2021-01-01", "结转提示").Trim();
 			DateTime parsedDate;
 			if (string.IsNullOrEmpty(dateText) || dateText.Length != 10 || !DateTime.TryParse(dateText, out parsedDate))
 			{
@@ -90,17 +82,14 @@ namespace MeldaRa
 		{
 			string startDate = "";
 			string endDate = "";
-			string input = "";
+			string input;
 			DialogResult dialogResult = MessageBox.Show("选【是】通过前台销售判断商品停用！选【否】通过前台零售+批发销售判断商品停用！", "选择确认：", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
 			if (dialogResult == DialogResult.Yes)
 			{
 				dialogResult = MessageBox.Show("选【是】按日期判断！选【否】按天数判断！", "通过前台销售判断，请选择日期输入方式：", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
 				if (dialogResult == DialogResult.Yes)
 				{
-					if (string.IsNullOrEmpty(input))
-					{
-						input = Interaction.InputBox("排除期间新建、修改商品，停用指定日期至今未发生【前台销售】的商品，请输入日期，如：2021-01-01", "更新确认：", "", -1, -1).Trim();
-					}
+					input = Interaction.InputBox("排除期间新建、修改商品，停用指定日期至今未发生【前台销售】的商品，请输入日期，如：2021-01-01", "更新确认：").Trim();
 					if (string.IsNullOrEmpty(input))
 					{
 						MessageBox.Show("您没有输入数据！执行终止！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -118,10 +107,7 @@ namespace MeldaRa
 				}
 				else if (dialogResult == DialogResult.No)
 				{
-					if (string.IsNullOrEmpty(input))
-					{
-						input = Interaction.InputBox("排除期间新建、修改商品，停用最近多少天未发生【前台销售】的商品，请输入天数，如：365", "更新确认：", "", -1, -1).Trim();
-					}
+					input = Interaction.InputBox("排除期间新建、修改商品，停用最近多少天未发生【前台销售】的商品，请输入天数，如：365", "更新确认：").Trim();
 					if (string.IsNullOrEmpty(input))
 					{
 						MessageBox.Show("您没有输入数据！执行终止！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -158,10 +144,7 @@ namespace MeldaRa
 				dialogResult = MessageBox.Show("选【是】按日期判断！选【否】按天数判断！", "通过前台零售+批发销售判断，请选择日期输入方式：", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
 				if (dialogResult == DialogResult.Yes)
 				{
-					if (string.IsNullOrEmpty(input))
-					{
-						input = Interaction.InputBox("排除期间新建、修改商品，停用指定日期至今未发生【前台零售+批发销售】的商品，请输入日期，如：2021-01-01", "更新确认：", "", -1, -1).Trim();
-					}
+					input = Interaction.InputBox("排除期间新建、修改商品，停用指定日期至今未发生【前台零售+批发销售】的商品，请输入日期，如：2021-01-01", "更新确认：").Trim();
 					if (string.IsNullOrEmpty(input))
 					{
 						MessageBox.Show("您没有输入数据！执行终止！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -179,10 +162,7 @@ namespace MeldaRa
 				}
 				else if (dialogResult == DialogResult.No)
 				{
-					if (string.IsNullOrEmpty(input))
-					{
-						input = Interaction.InputBox("排除期间新建、修改商品，停用最近多少天未发生【前台零售+批发销售】的商品，请输入天数，如：365", "更新确认：", "", -1, -1).Trim();
-					}
+					input = Interaction.InputBox("排除期间新建、修改商品，停用最近多少天未发生【前台零售+批发销售】的商品，请输入天数，如：365", "更新确认：").Trim();
 					if (string.IsNullOrEmpty(input))
 					{
 						MessageBox.Show("您没有输入数据！执行终止！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -266,21 +246,13 @@ namespace MeldaRa
 
 		private void btn_BigData_35_Click(object sender, EventArgs e)
 		{
-			string confirmText = string.Empty;
-			string dateText = string.Empty;
-			if (string.IsNullOrEmpty(confirmText))
-			{
-				confirmText = Interaction.InputBox("本操作为后台清除历史数据功能，仅限于A5(>=2021-07-02)、A6(>=2023-01-08)，重要数据请先备份，清除的数据将无法还原，删除数据前请确认，建议复制语句到查询分析器中执行查看结果！请输入 ok 确认！", "删除确认：", "", -1, -1).Trim();
-			}
+			string confirmText = Interaction.InputBox("本操作为后台清除历史数据功能，仅限于A5(>=2021-07-02)、A6(>=2023-01-08)，重要数据请先备份，清除的数据将无法还原，删除数据前请确认，建议复制语句到查询分析器中执行查看结果！请输入 ok 确认！", "删除确认：").Trim();
 			if (confirmText.ToLower() != "ok")
 			{
 				MessageBox.Show("您没有输入ok 或者输入不正确，执行终止！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Error);
 				return;
 			}
-			if (string.IsNullOrEmpty(dateText))
-			{
-				dateText = Interaction.InputBox("本操作将删除指定日期之前的所有前、后台业务数据，请输入指定日期，如：2018-01-01", "删除确认：", "", -1, -1).Trim();
-			}
+			string dateText = Interaction.InputBox("本操作将删除指定日期之前的所有前、后台业务数据，请输入指定日期，如：2018-01-01", "删除确认：").Trim();
 			DateTime targetDate;
 			if (string.IsNullOrEmpty(dateText) || dateText.Length != 10 || !DateTime.TryParse(dateText, out targetDate))
 			{

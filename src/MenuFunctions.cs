@@ -81,7 +81,7 @@ namespace MeldaRa
         // 输入日期，错误返回null
         private static string AskDate(string prompt, string title)
         {
-            string s = Interaction.InputBox(prompt + "，如：2021-01-01", title, "", -1, -1).Trim();
+            string s = Interaction.InputBox(prompt + "，如：2021-01-01", title).Trim();
             if (!string.IsNullOrEmpty(s) && s.Length == 10 && DateTime.TryParse(s, out DateTime d)) return d.ToString("yyyy-MM-dd");
             Err("您输入日期错误，格式为：2021-01-01！执行终止！");
             return null;
@@ -90,7 +90,7 @@ namespace MeldaRa
         // 输入正整数，错误返回-1
         private static int AskInt(string prompt, string title, string what, int max = int.MaxValue)
         {
-            string s = Interaction.InputBox(prompt, title, "", -1, -1).Trim();
+            string s = Interaction.InputBox(prompt, title).Trim();
             if (int.TryParse(s, out int n) && n > 0 && n <= max) return n;
             Err($"您输入{what}错误，须为{(max == int.MaxValue ? "大于0" : "1-" + max)}的整数！执行终止！");
             return -1;
@@ -99,7 +99,7 @@ namespace MeldaRa
         // 输入文本并转义，错误返回null
         private static string AskText(string prompt, string title, string what, string pattern = @"^\S.*$")
         {
-            string s = Interaction.InputBox(prompt, title, "", -1, -1).Trim();
+            string s = Interaction.InputBox(prompt, title).Trim();
             if (Regex.IsMatch(s, pattern)) return s.Replace("'", "''");
             Err($"您输入{what}错误！执行终止！");
             return null;
