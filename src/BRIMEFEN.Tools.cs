@@ -102,67 +102,67 @@ namespace MeldaRa
         private void btn_ytyuntxt_Click(object sender, EventArgs e)
         {
             string name = this.txt_Domain.Text.Trim();
-            string zipFilePath = "";
+            string txtFilePath = "";
             switch (name)
             {
                 case "广州1":
-                    zipFilePath = @"E:\★★学习\★★公司资料\云服\3.赢通云服\1.华南\广州1_2022-03-12_yun14.pos-cloud.example.txt";
+                    txtFilePath = @"E:\★★学习\★★公司资料\云服\3.赢通云服\1.华南\广州1_2022-03-12_yun14.pos-cloud.example.txt";
                     break;
                 case "广州2":
-                    zipFilePath = @"E:\★★学习\★★公司资料\云服\3.赢通云服\1.华南\广州2_2022-03-12_yun15.pos-cloud.example.txt";
+                    txtFilePath = @"E:\★★学习\★★公司资料\云服\3.赢通云服\1.华南\广州2_2022-03-12_yun15.pos-cloud.example.txt";
                     break;
                 case "深圳1":
-                    zipFilePath = @"E:\★★学习\★★公司资料\云服\3.赢通云服\1.华南\深圳1_2023-04-20_satsz.pos-cloud.example.txt";
+                    txtFilePath = @"E:\★★学习\★★公司资料\云服\3.赢通云服\1.华南\深圳1_2023-04-20_satsz.pos-cloud.example.txt";
                     break;
                 case "深圳2":
-                    zipFilePath = @"E:\★★学习\★★公司资料\云服\3.赢通云服\1.华南\深圳2_2024-05-28_satsz.pos-cloud.example.txt";
+                    txtFilePath = @"E:\★★学习\★★公司资料\云服\3.赢通云服\1.华南\深圳2_2024-05-28_satsz.pos-cloud.example.txt";
                     break;
                 case "深圳3":
-                    zipFilePath = @"E:\★★学习\★★公司资料\云服\3.赢通云服\1.华南\深圳3_2024-06-15_satsz.pos-cloud.example.txt";
+                    txtFilePath = @"E:\★★学习\★★公司资料\云服\3.赢通云服\1.华南\深圳3_2024-06-15_satsz.pos-cloud.example.txt";
                     break;
                 case "深圳4":
-                    zipFilePath = @"E:\★★学习\★★公司资料\云服\3.赢通云服\1.华南\深圳4_2024-06-28_satgd.pos-cloud.example.txt";
+                    txtFilePath = @"E:\★★学习\★★公司资料\云服\3.赢通云服\1.华南\深圳4_2024-06-28_satgd.pos-cloud.example.txt";
                     break;
                 case "杭州1":
-                    zipFilePath = @"E:\★★学习\★★公司资料\云服\3.赢通云服\1.华南\杭州1_2022-10-21_yun18.pos-cloud.example.txt";
+                    txtFilePath = @"E:\★★学习\★★公司资料\云服\3.赢通云服\1.华南\杭州1_2022-10-21_yun18.pos-cloud.example.txt";
                     break;
                 case "成都1":
-                    zipFilePath = @"E:\★★学习\★★公司资料\云服\3.赢通云服\2.华中\成都1_2020-05-29_yun20.pos-cloud.example.txt";
+                    txtFilePath = @"E:\★★学习\★★公司资料\云服\3.赢通云服\2.华中\成都1_2020-05-29_yun20.pos-cloud.example.txt";
                     break;
                 case "成都2":
-                    zipFilePath = @"E:\★★学习\★★公司资料\云服\3.赢通云服\2.华中\成都2_2022-04-02_yun25.pos-cloud.example.txt";
+                    txtFilePath = @"E:\★★学习\★★公司资料\云服\3.赢通云服\2.华中\成都2_2022-04-02_yun25.pos-cloud.example.txt";
                     break;
                 case "南京1":
-                    zipFilePath = @"E:\★★学习\★★公司资料\云服\3.赢通云服\2.华中\南京1_2024-10-15_yun24.pos-cloud.example.txt";
+                    txtFilePath = @"E:\★★学习\★★公司资料\云服\3.赢通云服\2.华中\南京1_2024-10-15_yun24.pos-cloud.example.txt";
                     break;
                 case "南京2":
-                    zipFilePath = @"E:\★★学习\★★公司资料\云服\3.赢通云服\2.华中\南京2_2022-12-22_yun27.pos-cloud.example.txt";
+                    txtFilePath = @"E:\★★学习\★★公司资料\云服\3.赢通云服\2.华中\南京2_2022-12-22_yun27.pos-cloud.example.txt";
                     break;
                 case "南京3":
-                    zipFilePath = @"E:\★★学习\★★公司资料\云服\3.赢通云服\2.华中\南京3_2022-04-08_yun29.pos-cloud.example.txt";
+                    txtFilePath = @"E:\★★学习\★★公司资料\云服\3.赢通云服\2.华中\南京3_2022-04-08_yun29.pos-cloud.example.txt";
                     break;
                 case "武汉1":
-                    zipFilePath = @"E:\★★学习\★★公司资料\云服\3.赢通云服\2.华中\武汉1_2022-03-02_yun23.pos-cloud.example.txt";
+                    txtFilePath = @"E:\★★学习\★★公司资料\云服\3.赢通云服\2.华中\武汉1_2022-03-02_yun23.pos-cloud.example.txt";
                     break;
                 case "北京1":
-                    zipFilePath = @"E:\★★学习\★★公司资料\云服\3.赢通云服\3.华北\北京1_2021-11-03_yun31.pos-cloud.example.txt";
+                    txtFilePath = @"E:\★★学习\★★公司资料\云服\3.赢通云服\3.华北\北京1_2021-11-03_yun31.pos-cloud.example.txt";
                     break;
                 case "北京2":
-                    zipFilePath = @"E:\★★学习\★★公司资料\云服\3.赢通云服\3.华北\北京2_2022-04-08_yun33.pos-cloud.example.txt";
+                    txtFilePath = @"E:\★★学习\★★公司资料\云服\3.赢通云服\3.华北\北京2_2022-04-08_yun33.pos-cloud.example.txt";
                     break;
                 case "北京3":
-                    zipFilePath = @"E:\★★学习\★★公司资料\云服\3.赢通云服\3.华北\北京3_2023-09-23_yun34.pos-cloud.example.txt";
+                    txtFilePath = @"E:\★★学习\★★公司资料\云服\3.赢通云服\3.华北\北京3_2023-09-23_yun34.pos-cloud.example.txt";
                     break;
                 case "北京4":
-                    zipFilePath = @"E:\★★学习\★★公司资料\云服\3.赢通云服\3.华北\北京4_2023-05-24_yun35.pos-cloud.example.txt";
+                    txtFilePath = @"E:\★★学习\★★公司资料\云服\3.赢通云服\3.华北\北京4_2023-05-24_yun35.pos-cloud.example.txt";
                     break;
                 default:
-                    System.Windows.Forms.MessageBox.Show("该地区云文本不存在！", "执行结果：", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    MessageBox.Show("该地区云文本不存在！", "执行结果：", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     return;
             }
             try
             {
-                Process.Start("notepad.exe", zipFilePath);
+                Process.Start("notepad.exe", txtFilePath);
             }
             catch
             {
@@ -173,24 +173,24 @@ namespace MeldaRa
         // 用记事本打开全部云服务器资料文本
         private void btn_ytyunalltxt_Click(object sender, EventArgs e)
         {
-            string zipFilePath = "notepad.exe";
-            Interaction.Shell(zipFilePath + " E:\\★★学习\\★★公司资料\\云服\\3.赢通云服\\3.华北\\北京4_2023-05-24_yun35.pos-cloud.example.txt", AppWinStyle.NormalFocus); ;
-            Interaction.Shell(zipFilePath + " E:\\★★学习\\★★公司资料\\云服\\3.赢通云服\\3.华北\\北京3_2023-09-23_yun34.pos-cloud.example.txt", AppWinStyle.NormalFocus); ;
-            Interaction.Shell(zipFilePath + " E:\\★★学习\\★★公司资料\\云服\\3.赢通云服\\3.华北\\北京2_2022-04-08_yun33.pos-cloud.example.txt", AppWinStyle.NormalFocus); ;
-            Interaction.Shell(zipFilePath + " E:\\★★学习\\★★公司资料\\云服\\3.赢通云服\\3.华北\\北京1_2021-11-03_yun31.pos-cloud.example.txt", AppWinStyle.NormalFocus); ;
-            Interaction.Shell(zipFilePath + " E:\\★★学习\\★★公司资料\\云服\\3.赢通云服\\2.华中\\武汉1_2022-03-02_yun23.pos-cloud.example.txt", AppWinStyle.NormalFocus); ;
-            Interaction.Shell(zipFilePath + " E:\\★★学习\\★★公司资料\\云服\\3.赢通云服\\2.华中\\南京3_2022-04-08_yun29.pos-cloud.example.txt", AppWinStyle.NormalFocus); ;
-            Interaction.Shell(zipFilePath + " E:\\★★学习\\★★公司资料\\云服\\3.赢通云服\\2.华中\\南京2_2022-12-22_yun27.pos-cloud.example.txt", AppWinStyle.NormalFocus); ;
-            Interaction.Shell(zipFilePath + " E:\\★★学习\\★★公司资料\\云服\\3.赢通云服\\2.华中\\南京1_2024-10-15_yun24.pos-cloud.example.txt", AppWinStyle.NormalFocus); ;
-            Interaction.Shell(zipFilePath + " E:\\★★学习\\★★公司资料\\云服\\3.赢通云服\\2.华中\\成都2_2022-04-02_yun25.pos-cloud.example.txt", AppWinStyle.NormalFocus); ;
-            Interaction.Shell(zipFilePath + " E:\\★★学习\\★★公司资料\\云服\\3.赢通云服\\2.华中\\成都1_2020-05-29_yun20.pos-cloud.example.txt", AppWinStyle.NormalFocus); ;
-            Interaction.Shell(zipFilePath + " E:\\★★学习\\★★公司资料\\云服\\3.赢通云服\\1.华南\\杭州1_2022-10-21_yun18.pos-cloud.example.txt", AppWinStyle.NormalFocus); ;
-            Interaction.Shell(zipFilePath + " E:\\★★学习\\★★公司资料\\云服\\3.赢通云服\\1.华南\\深圳4_2024-06-28_satgd.pos-cloud.example.txt", AppWinStyle.NormalFocus); ;
-            Interaction.Shell(zipFilePath + " E:\\★★学习\\★★公司资料\\云服\\3.赢通云服\\1.华南\\深圳3_2024-06-15_satsz.pos-cloud.example.txt", AppWinStyle.NormalFocus); ;
-            Interaction.Shell(zipFilePath + " E:\\★★学习\\★★公司资料\\云服\\3.赢通云服\\1.华南\\深圳2_2024-05-28_satsz.pos-cloud.example.txt", AppWinStyle.NormalFocus); ;
-            Interaction.Shell(zipFilePath + " E:\\★★学习\\★★公司资料\\云服\\3.赢通云服\\1.华南\\深圳1_2023-04-20_satsz.pos-cloud.example.txt", AppWinStyle.NormalFocus); ;
-            Interaction.Shell(zipFilePath + " E:\\★★学习\\★★公司资料\\云服\\3.赢通云服\\1.华南\\广州2_2022-03-12_yun15.pos-cloud.example.txt", AppWinStyle.NormalFocus); ;
-            Interaction.Shell(zipFilePath + " E:\\★★学习\\★★公司资料\\云服\\3.赢通云服\\1.华南\\广州1_2022-03-12_yun14.pos-cloud.example.txt", AppWinStyle.NormalFocus); ;
+            string notepad = "notepad.exe";
+            Interaction.Shell(notepad + " E:\\★★学习\\★★公司资料\\云服\\3.赢通云服\\3.华北\\北京4_2023-05-24_yun35.pos-cloud.example.txt", AppWinStyle.NormalFocus);
+            Interaction.Shell(notepad + " E:\\★★学习\\★★公司资料\\云服\\3.赢通云服\\3.华北\\北京3_2023-09-23_yun34.pos-cloud.example.txt", AppWinStyle.NormalFocus);
+            Interaction.Shell(notepad + " E:\\★★学习\\★★公司资料\\云服\\3.赢通云服\\3.华北\\北京2_2022-04-08_yun33.pos-cloud.example.txt", AppWinStyle.NormalFocus);
+            Interaction.Shell(notepad + " E:\\★★学习\\★★公司资料\\云服\\3.赢通云服\\3.华北\\北京1_2021-11-03_yun31.pos-cloud.example.txt", AppWinStyle.NormalFocus);
+            Interaction.Shell(notepad + " E:\\★★学习\\★★公司资料\\云服\\3.赢通云服\\2.华中\\武汉1_2022-03-02_yun23.pos-cloud.example.txt", AppWinStyle.NormalFocus);
+            Interaction.Shell(notepad + " E:\\★★学习\\★★公司资料\\云服\\3.赢通云服\\2.华中\\南京3_2022-04-08_yun29.pos-cloud.example.txt", AppWinStyle.NormalFocus);
+            Interaction.Shell(notepad + " E:\\★★学习\\★★公司资料\\云服\\3.赢通云服\\2.华中\\南京2_2022-12-22_yun27.pos-cloud.example.txt", AppWinStyle.NormalFocus);
+            Interaction.Shell(notepad + " E:\\★★学习\\★★公司资料\\云服\\3.赢通云服\\2.华中\\南京1_2024-10-15_yun24.pos-cloud.example.txt", AppWinStyle.NormalFocus);
+            Interaction.Shell(notepad + " E:\\★★学习\\★★公司资料\\云服\\3.赢通云服\\2.华中\\成都2_2022-04-02_yun25.pos-cloud.example.txt", AppWinStyle.NormalFocus);
+            Interaction.Shell(notepad + " E:\\★★学习\\★★公司资料\\云服\\3.赢通云服\\2.华中\\成都1_2020-05-29_yun20.pos-cloud.example.txt", AppWinStyle.NormalFocus);
+            Interaction.Shell(notepad + " E:\\★★学习\\★★公司资料\\云服\\3.赢通云服\\1.华南\\杭州1_2022-10-21_yun18.pos-cloud.example.txt", AppWinStyle.NormalFocus);
+            Interaction.Shell(notepad + " E:\\★★学习\\★★公司资料\\云服\\3.赢通云服\\1.华南\\深圳4_2024-06-28_satgd.pos-cloud.example.txt", AppWinStyle.NormalFocus);
+            Interaction.Shell(notepad + " E:\\★★学习\\★★公司资料\\云服\\3.赢通云服\\1.华南\\深圳3_2024-06-15_satsz.pos-cloud.example.txt", AppWinStyle.NormalFocus);
+            Interaction.Shell(notepad + " E:\\★★学习\\★★公司资料\\云服\\3.赢通云服\\1.华南\\深圳2_2024-05-28_satsz.pos-cloud.example.txt", AppWinStyle.NormalFocus);
+            Interaction.Shell(notepad + " E:\\★★学习\\★★公司资料\\云服\\3.赢通云服\\1.华南\\深圳1_2023-04-20_satsz.pos-cloud.example.txt", AppWinStyle.NormalFocus);
+            Interaction.Shell(notepad + " E:\\★★学习\\★★公司资料\\云服\\3.赢通云服\\1.华南\\广州2_2022-03-12_yun15.pos-cloud.example.txt", AppWinStyle.NormalFocus);
+            Interaction.Shell(notepad + " E:\\★★学习\\★★公司资料\\云服\\3.赢通云服\\1.华南\\广州1_2022-03-12_yun14.pos-cloud.example.txt", AppWinStyle.NormalFocus);
         }
 
         // 帐套增加
@@ -290,10 +290,10 @@ namespace MeldaRa
             // 检查账套名是否已选择
             if (string.IsNullOrWhiteSpace(this.txt_Db.Text))
             {
-                System.Windows.Forms.MessageBox.Show("请先选择好数据库，否则无法生成语句！", "数据修复：", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                MessageBox.Show("请先选择好数据库，否则无法生成语句！", "数据修复：", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;
             }
-            System.Windows.Forms.MessageBox.Show("使在打开的查询分析器中，右键粘贴语句，用鼠标选择语句(执行哪行选哪行，按顺序执行)后，按F5执行语句，检查修复数据库！", "数据修复：", MessageBoxButtons.OK, MessageBoxIcon.Information);
+            MessageBox.Show("使在打开的查询分析器中，右键粘贴语句，用鼠标选择语句(执行哪行选哪行，按顺序执行)后，按F5执行语句，检查修复数据库！", "数据修复：", MessageBoxButtons.OK, MessageBoxIcon.Information);
 
             string dbName = this.txt_Db.Text.Replace("'", "''");
             this.txt_sqlstr.Text = $@"--1. 单用户模式
@@ -316,12 +316,12 @@ dbcc checkdb('{dbName}',repair_allow_data_loss)
 exec sp_dboption '{dbName}', 'single user','false'";// 数据修复的语句
 
             // 将修复语句复制到剪贴板，便于在查询分析器中粘贴
-            System.Windows.Forms.Clipboard.Clear();
-            System.Windows.Forms.Clipboard.SetText(this.txt_sqlstr.Text);
+            Clipboard.Clear();
+            Clipboard.SetText(this.txt_sqlstr.Text);
 
             try
             {
-                System.Diagnostics.Process.Start(@"C:\Program Files (x86)\Microsoft SQL Server\100\Tools\Binn\VSShell\Common7\IDE\Ssms.exe");
+                Process.Start(@"C:\Program Files (x86)\Microsoft SQL Server\100\Tools\Binn\VSShell\Common7\IDE\Ssms.exe");
             }
             catch
             {
@@ -332,7 +332,7 @@ exec sp_dboption '{dbName}', 'single user','false'";// 数据修复的语句
         // 重启SQL服务：停止代理服务SQLSERVERAGENT及SQL服务MSSQLSERVER，再依次启动
         private void btn__Repair02_Click(object sender, EventArgs e)
         {
-            if (System.Windows.Forms.MessageBox.Show("确定重启SQL数据库服务吗？有些服务必须SQL服务重启方可生效", "重启确认：", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) != System.Windows.Forms.DialogResult.Yes) return;
+            if (MessageBox.Show("确定重启SQL数据库服务吗？有些服务必须SQL服务重启方可生效", "重启确认：", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) != DialogResult.Yes) return;
             // "/c"执行完命令后关闭命令行窗口，末尾pause保留结果供查看
             Process.Start("cmd.exe", "/c net stop sqlserveragent & net stop mssqlserver & net start mssqlserver & net start sqlserveragent & pause");
         }
@@ -347,7 +347,7 @@ exec sp_dboption '{dbName}', 'single user','false'";// 数据修复的语句
         // 给停用商品做记号后启用所有商品
         private void btn_BigData_12_Click(object sender, EventArgs e)
         {
-            if (System.Windows.Forms.MessageBox.Show("给停用商品档案做记号且启用所有商品！item_bytxt3(商品备注3)有数据请勿执行！", "修改确认：", MessageBoxButtons.YesNo) == System.Windows.Forms.DialogResult.No) return;
+            if (MessageBox.Show("给停用商品档案做记号且启用所有商品！item_bytxt3(商品备注3)有数据请勿执行！", "修改确认：", MessageBoxButtons.YesNo) == DialogResult.No) return;
 
             txt_sqlstr.Text = "update t_item_info set item_bytxt3 = 'ty' where display_flag ='0'\r\nupdate t_item_info set display_flag ='1' where display_flag ='0' and Left(item_no,2)<>'PK'\r\n--记号商品设为停用： update t_item_info set display_flag ='0' where item_bytxt3 = 'ty'";
             TriggerExecuteSql();
@@ -363,7 +363,7 @@ exec sp_dboption '{dbName}', 'single user','false'";// 数据修复的语句
         // 删除无支付记录、未使用的过期礼券，并同步删除发行记录
         private void btn_BigData_14_Click(object sender, EventArgs e)
         {
-            if (System.Windows.Forms.MessageBox.Show("确定删除未有支付记录、状态为未使用的过期礼券吗？会同步删除发行记录", "删除确认：", MessageBoxButtons.YesNo) == System.Windows.Forms.DialogResult.No) return;
+            if (MessageBox.Show("确定删除未有支付记录、状态为未使用的过期礼券吗？会同步删除发行记录", "删除确认：", MessageBoxButtons.YesNo) == DialogResult.No) return;
 
             txt_sqlstr.Text = "delete a from t_pos_stamp_info a where not exists(select 1 from view_pos_sale_payment b where a.stamp_no=b.other_no) and  stamp_end_date<getdate() and stamp_status = 2\r\ndelete from t_pos_stamp_issue where stamp_no not in (select stamp_no from t_pos_stamp_info)";
             TriggerExecuteSql();
@@ -372,7 +372,7 @@ exec sp_dboption '{dbName}', 'single user','false'";// 数据修复的语句
         // 5.压缩
         private void btn_BigData_15_Click(object sender, EventArgs e)
         {
-            if (System.Windows.Forms.MessageBox.Show("确定删除多余的传输记录(会保留最大值，不影响传输)？", "删除确认：", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == System.Windows.Forms.DialogResult.No) return;
+            if (MessageBox.Show("确定删除多余的传输记录(会保留最大值，不影响传输)？", "删除确认：", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.No) return;
 
             // 根据账套名取产品类型
             string sType = "";
@@ -389,7 +389,7 @@ exec sp_dboption '{dbName}', 'single user','false'";// 数据修复的语句
             }
             else
             {
-                System.Windows.Forms.MessageBox.Show("仅支持A5、A6、T6产品！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                MessageBox.Show("仅支持A5、A6、T6产品！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;
             }
             TriggerExecuteSql();
@@ -398,18 +398,17 @@ exec sp_dboption '{dbName}', 'single user','false'";// 数据修复的语句
         // 数据爆仓：只保留指定日期及之后的日结销售数据
         private void btn_BigData_21_Click(object sender, EventArgs e)
         {
-            string data = string.Empty;
-            if (string.IsNullOrEmpty(data)) data = Interaction.InputBox("请先备份！仅限于2021-07-02之前的A5老版本，2021-07-02或以后A5版本请执行315进行历史数据删除，本操作将删除指定日期之前日结数据，请输入指定日期，如：2021-01-01", "删除确认：").Trim();
-            if (string.IsNullOrEmpty(data) || data.Length != 10)
+            string dateText = Interaction.InputBox("请先备份！仅限于2021-07-02之前的A5老版本，2021-07-02或以后A5版本请执行315进行历史数据删除，本操作将删除指定日期之前日结数据，请输入指定日期，如：2021-01-01", "删除确认：").Trim();
+            if (string.IsNullOrEmpty(dateText) || dateText.Length != 10)
             {
                 MessageBox.Show("您输入日期错误，格式为：2021-01-01！执行终止！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
 
-            data = data.Substring(2, 2) + data.Substring(5, 2) + data.Substring(8, 2);// 2021-01-01转换为210101
+            dateText = dateText.Substring(2, 2) + dateText.Substring(5, 2) + dateText.Substring(8, 2);// 2021-01-01转换为210101
 
             txt_sqlstr.Text = $@"DECLARE @date VARCHAR(6)
-select @date='{data.Replace("'", "''")}'     -- 210101表示2021-01-01
+select @date='{dateText.Replace("'", "''")}'     -- 210101表示2021-01-01
 IF OBJECT_ID('pos1') > 0 DROP TABLE pos1
 IF OBJECT_ID('pos2') > 0 DROP TABLE pos2
 IF OBJECT_ID('pos3') > 0 DROP TABLE pos3
@@ -441,16 +440,15 @@ end";
         // 删除指定日期之前前台未日结的销售数据
         private void btn_BigData_22_Click(object sender, EventArgs e)
         {
-            string data = string.Empty;
-            if (string.IsNullOrEmpty(data)) data = Interaction.InputBox("请先备份！本操作将删除指定日期之前前台未日结数据，请输入指定日期，如：2021-01-01", "删除确认：").Trim();
+            string dateText = Interaction.InputBox("请先备份！本操作将删除指定日期之前前台未日结数据，请输入指定日期，如：2021-01-01", "删除确认：").Trim();
 
-            if (string.IsNullOrEmpty(data) || data.Length != 10)
+            if (string.IsNullOrEmpty(dateText) || dateText.Length != 10)
             {
-                System.Windows.Forms.MessageBox.Show("您输入日期错误，格式为：2021-01-01！执行终止！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show("您输入日期错误，格式为：2021-01-01！执行终止！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
 
-            txt_sqlstr.Text = $@"delete from t_pos_sale_master where oper_date < '{data.Replace("'", "''")}'
+            txt_sqlstr.Text = $@"delete from t_pos_sale_master where oper_date < '{dateText.Replace("'", "''")}'
 delete from t_pos_sale_detail where sheet_no not in (select sheet_no from t_pos_sale_master)
 delete from t_pos_sale_payment where sheet_no not in (select sheet_no from t_pos_sale_master)";
             TriggerExecuteSql();
