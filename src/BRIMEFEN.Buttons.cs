@@ -169,9 +169,9 @@ namespace MeldaRa
                 txt_Pwd.PasswordChar = '*';          // 隐藏密码
                 btn_TogglePwd.Text = "显示密码";
             }
-            // ✅ 让输入框重新获得焦点
+            // 让输入框重新获得焦点
             txt_Pwd.Focus();
-            // ✅ 把光标放到文本最后
+            // 把光标放到文本最后
             txt_Pwd.SelectionStart = txt_Pwd.Text.Length;
         }
 
@@ -357,24 +357,20 @@ namespace MeldaRa
                     txt_Pwd.Text = p[3];
                     break;
                 case "YTSoft":
-                    string data = value;
-                    txt_URL.Text = $"http://download.example/down/{data}";
-                    OpenWeb(type, data);
+                    txt_URL.Text = $"http://download.example/down/{value}";
+                    OpenWeb(type, value);
                     break;
                 case "YTLinks":
-                    data = value;
-                    txt_URL.Text = data;
-                    OpenWeb(type, data);
+                    txt_URL.Text = value;
+                    OpenWeb(type, value);
                     break;
                 case "PCTools":
-                    data = value;
-                    txt_URL.Text = $"http://download.example/down/{data}";
-                    OpenWeb(type, data);
+                    txt_URL.Text = $"http://download.example/down/{value}";
+                    OpenWeb(type, value);
                     break;
                 case "WebLinks":
-                    data = value;
-                    txt_URL.Text = data;
-                    OpenWeb(type, data);
+                    txt_URL.Text = value;
+                    OpenWeb(type, value);
                     break;
             }
         }
@@ -451,8 +447,8 @@ namespace MeldaRa
         // ========== 日常巡检 步骤 ==========
         private void button_F1_Click(object sender, EventArgs e)
         {
-            DateTime ML = DateTime.Now;
-            string ST = "";
+            DateTime startTime = DateTime.Now;
+            string report = "";
 
             var accounts = new[]
             {
@@ -478,8 +474,8 @@ namespace MeldaRa
                 for (int i = 1; i < acc.Count; i++)
                 {
                     string num = i.ToString("00");
-                    string check1 = acc.Name + num + " ";
-                    string check2 = " \r\n";
+                    string backStatus = acc.Name + num + " ";
+                    string frontStatus = " \r\n";
                     string dbName = acc.Prefix + num;
 
                     dgv_Data.DataSource = null;
@@ -492,7 +488,7 @@ namespace MeldaRa
                         if (!string.IsNullOrEmpty(timeStr) && timeStr.Length >= 10)
                         {
                             int days = (DateTime.Now.Date - DateTime.Parse(timeStr.Substring(0, 10)).Date).Days;
-                            check1 = days > 2 ? $"{acc.Name}{num}后{days}" : acc.Name + num + "后OK";
+                            backStatus = days > 2 ? $"{acc.Name}{num}后{days}" : acc.Name + num + "后OK";
                         }
                     }
 
@@ -505,25 +501,25 @@ namespace MeldaRa
                         if (!string.IsNullOrEmpty(timeStr) && timeStr.Length >= 10)
                         {
                             int days = (DateTime.Now.Date - DateTime.Parse(timeStr.Substring(0, 10)).Date).Days;
-                            check2 = days > 2 ? $"，前{days}\r\n" : "，前OK\r\n";
+                            frontStatus = days > 2 ? $"，前{days}\r\n" : "，前OK\r\n";
                         }
                     }
 
-                    bool isOk = check1.Contains("OK") || check2.Contains("OK");
-                    bool isEmptyDate = check1.EndsWith(" ") && check2.StartsWith(" ");
+                    bool isOk = backStatus.Contains("OK") || frontStatus.Contains("OK");
+                    bool isEmptyDate = backStatus.EndsWith(" ") && frontStatus.StartsWith(" ");
                     if (isOk)
                     {
-                        ST += "★" + check1 + check2;
+                        report += "★" + backStatus + frontStatus;
                     }
                     else if (!isEmptyDate)
                     {
-                        ST += "  " + check1 + check2;
+                        report += "  " + backStatus + frontStatus;
                     }
                 }
             }
-            string str4 = (DateTime.Now - ML).TotalSeconds.ToString("0.00") + " 秒";
-            txt_ExecuteTime.Text = str4;
-            MessageBox.Show("★：正常，单位：天\r\n常用帐套登陆情况(超过2天异常)：\r\n\r\n" + ST + $"\r\n计算耗时：{str4}，取值数为：62",
+            string elapsed = (DateTime.Now - startTime).TotalSeconds.ToString("0.00") + " 秒";
+            txt_ExecuteTime.Text = elapsed;
+            MessageBox.Show("★：正常，单位：天\r\n常用帐套登陆情况(超过2天异常)：\r\n\r\n" + report + $"\r\n计算耗时：{elapsed}，取值数为：62",
                 "帐套登录状态查询",
                 MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
@@ -552,10 +548,7 @@ group by t.name order by cpu desc
 
         private void button_F4_Click(object sender, EventArgs e)
         {
-            string strDate;
-            DateTime dt = DateTime.Now;
-            dt = dt.AddDays(-2.0);
-            strDate = dt.ToString("yyyy-MM-dd");
+            string strDate = DateTime.Now.AddDays(-2).ToString("yyyy-MM-dd");
 
             // 判断是否是 A6
             string dbPrefix = txt_Db.Text.Length >= 4 ? txt_Db.Text.Substring(0, 4) : txt_Db.Text;

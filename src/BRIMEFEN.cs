@@ -8,10 +8,6 @@ using System.Linq;
 using System.Net.Http;
 using System.Net.NetworkInformation;
 using System.Windows.Forms;
-using MeldaRa;
-using Font = System.Drawing.Font;
-using TextBox = System.Windows.Forms.TextBox;
-using Timer = System.Windows.Forms.Timer;
 namespace MeldaRa
 {
     public partial class BRIMEFEN : Form
@@ -343,7 +339,7 @@ namespace MeldaRa
                     TriggerQuerySql();
                     e.Handled = e.SuppressKeyPress = true;
                     break;
-                case Keys.F11:// ✅ 自定义密码 + ✅ 错误3次退出
+                case Keys.F11:// 自定义密码，错误3次退出
                     {
                         if (_pwdErrCount >= 3)
                         {
