@@ -971,7 +971,7 @@ namespace MeldaRa
             this.Name = "BRIMEFEN";
             this.Text = "BRIMEFEN";
             this.FormClosing += new FormClosingEventHandler(this.BRIMEFEN_FormClosing);
-            this.Load += new System.EventHandler(this.Form1_Load);
+            this.Load += new System.EventHandler(this.BRIMEFEN_LoadSettings);
             this.Load += new System.EventHandler(this.BRIMEFEN_Load);
             this.KeyDown += new KeyEventHandler(this.BRIMEFEN_KeyDown);
             this.groupBox3.ResumeLayout(false);

@@ -260,7 +260,7 @@ namespace MeldaRa
             }
         }
 
-        private void Form1_Load(object sender, EventArgs e)
+        private void BRIMEFEN_LoadSettings(object sender, EventArgs e)
         {
             IniHelper iniHelper = new IniHelper(@"C:\YTToolSet.ini");
             txt_Server.Text = iniHelper.Read("数据连接", "服务器地址", "127.0.0.1,1433");
